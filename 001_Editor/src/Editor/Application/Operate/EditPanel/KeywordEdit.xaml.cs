@@ -1,0 +1,33 @@
+using System.Windows;
+using System.Windows.Controls;
+using Pro.Common.Controls;
+using Pro.UserControls.AccountView;
+using Pro.ExControls.Interfaces;
+using Editor.BLL;
+using Editor.Domain;
+using Editor.Application.Operate.EditPanel.Child;
+using Pro.Common;
+using Editor.BLL.ServiceManager;
+using Pro.UserControls;
+using Pro.Common.Extensions;
+using Editor.Application.Operate.EditPanel.Keyword;
+
+namespace Editor.Application.Operate.EditPanel
+{
+    /// <summary>
+    /// KeywordEdit.xaml 的交互逻辑
+    /// </summary>
+    public partial class KeywordEdit : UserControl
+    {
+
+        /// <summary>
+        /// Code-behind holds only construction; no handlers or loading logic are wired here, so the
+        /// named controls are filled and read from elsewhere.
+        /// </summary>
+        public KeywordEdit()
+        {
+            // Must run first: it creates the named controls, which stay null until then.
+            InitializeComponent();
+        }
+    }
+}
