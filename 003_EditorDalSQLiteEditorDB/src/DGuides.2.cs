@@ -62,12 +62,12 @@ namespace Editor.DalSQLite.EditorDB
             // list, fragment 1244, the value list, then fragments 1322 and 1106, so moving a step
             // changes the SQL.
             StringBuilder builder = new StringBuilder();
-            builder.Append(SqlFragments.IOdXujUcHa(1328) + JW_Guides.TableName + SqlFragments.IOdXujUcHa(474));
+            builder.Append(SqlFragments.SqlFragments.Get(1328) + JW_Guides.TableName + SqlFragments.SqlFragments.Get(474));
             AppendReplaceFragments(builder, ReplaceColumnFragments);
-            builder.Append(SqlFragments.IOdXujUcHa(1244));
+            builder.Append(SqlFragments.SqlFragments.Get(1244));
             AppendReplaceFragments(builder, ReplaceValueFragments);
-            builder.Append(SqlFragments.IOdXujUcHa(1322));
-            builder.Append(SqlFragments.IOdXujUcHa(1106));
+            builder.Append(SqlFragments.SqlFragments.Get(1322));
+            builder.Append(SqlFragments.SqlFragments.Get(1106));
             // Creates a new command on each call, bound to the caller's connection, with only its
             // text set; the caller owns the command and disposes of it.
             DbCommand command = new SQLiteCommand();
@@ -86,9 +86,9 @@ namespace Editor.DalSQLite.EditorDB
             {
                 if (i > 0)
                 {
-                    builder.Append(SqlFragments.IOdXujUcHa(390));
+                    builder.Append(SqlFragments.SqlFragments.Get(390));
                 }
-                builder.Append(SqlFragments.IOdXujUcHa(fragmentIds[i]));
+                builder.Append(SqlFragments.SqlFragments.Get(fragmentIds[i]));
             }
         }
     }

@@ -3,7 +3,6 @@ using System.Text;
 using System.Data.Common;
 
 using Pro.Common;
-using Pro.Common.Db;
 
 using Editor.DalInterface.EditorDB;
 using Editor.DalSQLite;
@@ -17,7 +16,7 @@ namespace Editor.DalSQLite.EditorDB
 	/// Data access for link records in the editor's local SQLite database; builds the command that
 	/// saves or overwrites one link.
 	/// </summary>
-	public class DLinks :DBasic ,ILinks
+	public partial class DLinks :DBasic ,ILinks
 	{
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -15,7 +15,7 @@ namespace Editor.DalSQLite.EditorDB
 	/// Data access class for the link table. It only builds commands. Callers supply the
 	/// connection, fill in values and run the command.
 	/// </summary>
-	public class DLinks : DBasic,ILinks
+	public partial class DLinks : DBasic,ILinks
 	{
 
 

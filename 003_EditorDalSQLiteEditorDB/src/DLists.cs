@@ -9,6 +9,7 @@ using Editor.DalSQLite.Basic;
 
 namespace Editor.DalSQLite.EditorDB
 {
+    using SqlFragments = global::SqlFragments.SqlFragments;
     public partial class DLists : DBasic, ILists
     {
         #region 通用

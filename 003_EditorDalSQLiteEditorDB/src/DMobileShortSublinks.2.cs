@@ -8,6 +8,7 @@ using Editor.Domain.EditorDB;
 
 namespace Editor.DalSQLite.EditorDB
 {
+    using SqlFragments = global::SqlFragments.SqlFragments;
     public partial class DMobileShortSublinks : DBasic, IMobileShortSublinks
     {
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -9,6 +9,7 @@ using Editor.DalInterface.EditorDB;
 
 namespace Editor.DalSQLite.EditorDB
 {
+    using SqlFragments = global::SqlFragments.SqlFragments;
     public partial class DMobileShortSublinks : DBasic, IMobileShortSublinks
     {
         /// <summary>

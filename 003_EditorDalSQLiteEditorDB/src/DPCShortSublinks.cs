@@ -37,24 +37,24 @@ namespace Editor.DalSQLite.EditorDB
 			};
 
 			StringBuilder cmdTextBuilder = new StringBuilder();
-			cmdTextBuilder.Append	(SqlFragments.IOdXujUcHa(1184) + JW_PCShortSublinks.TableName + SqlFragments.IOdXujUcHa(474));
+			cmdTextBuilder.Append	(SqlFragments.SqlFragments.Get(1184) + JW_PCShortSublinks.TableName + SqlFragments.SqlFragments.Get(474));
 			for (int i = 0; i < columnFragments.Length; i++)
 			{
 				// The separator goes only between items, so the list has no leading or trailing
 				// one.
 				if (i > 0)
-					cmdTextBuilder.Append	(SqlFragments.IOdXujUcHa(390));
-				cmdTextBuilder.Append	(SqlFragments.IOdXujUcHa(columnFragments[i]));
+					cmdTextBuilder.Append	(SqlFragments.SqlFragments.Get(390));
+				cmdTextBuilder.Append	(SqlFragments.SqlFragments.Get(columnFragments[i]));
 			}
-			cmdTextBuilder.Append	(SqlFragments.IOdXujUcHa(1244));
+			cmdTextBuilder.Append	(SqlFragments.SqlFragments.Get(1244));
 			for (int i = 0; i < valueFragments.Length; i++)
 			{
 				if (i > 0)
-					cmdTextBuilder.Append	(SqlFragments.IOdXujUcHa(390));
-				cmdTextBuilder.Append	(SqlFragments.IOdXujUcHa(valueFragments[i]));
+					cmdTextBuilder.Append	(SqlFragments.SqlFragments.Get(390));
+				cmdTextBuilder.Append	(SqlFragments.SqlFragments.Get(valueFragments[i]));
 			}
-			cmdTextBuilder.Append	(SqlFragments.IOdXujUcHa(1322));
-			cmdTextBuilder.Append	(SqlFragments.IOdXujUcHa(1106));
+			cmdTextBuilder.Append	(SqlFragments.SqlFragments.Get(1322));
+			cmdTextBuilder.Append	(SqlFragments.SqlFragments.Get(1106));
 
 			// Only the text and connection are set here; parameters are not added, so the caller
 			// must supply one for each value fragment before executing.

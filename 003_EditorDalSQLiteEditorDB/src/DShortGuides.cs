@@ -30,7 +30,7 @@ namespace Editor.DalSQLite.EditorDB
 		// The column list and the VALUES list below must name the same 33 fields in the same
 		// order, or values land in the wrong columns. Add or remove a field in both lists
 		// together.
-		strSQL1.Append("INSERT " + JW_ShortGuides.TableName + "(");
+		strSQL1.Append("INSERT INTO " + JW_ShortGuides.TableName + "(");
 		strSQL1.Append(ShortGuidesCode.Field_ShortGuidesId+ ",");
 		strSQL1.Append(ShortGuidesCode.Field_ShortGuidesName+ ",");
 		strSQL1.Append(ShortGuidesCode.Field_ShortGuidesTitle+ ",");
