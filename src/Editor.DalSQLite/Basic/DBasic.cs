@@ -88,7 +88,11 @@ namespace Editor.DalSQLite.Basic
         /// </summary>
         public DbCommand GetReplaceCommand(DbConnection aConn)
         {
-            List<string> lColumns = GetColumns(aConn);
+            List<string> lColumns;
+            lock (aConn)
+            {
+                lColumns = GetColumns(aConn);
+            }
             DbCommand cmd = new SQLiteCommand();
             cmd.Connection = aConn;
             cmd.CommandText = "REPLACE INTO " + TableName + "(" + string.Join(",", lColumns)
@@ -121,6 +125,41 @@ namespace Editor.DalSQLite.Basic
             cmd.Connection = aConn;
             cmd.CommandText = "DELETE FROM " + TableName + AppendWheres(cmd, aWheres);
             return cmd;
+        }
+
+        /// <summary>
+        /// 按条件查询，列按名称填入 T 的同名属性
+        /// </summary>
+        public List<T> GetList<T>(DbConnection aConn, List<SqlWhere> aWheres) where T : new()
+        {
+            List<T> lList = new List<T>();
+            lock (aConn)
+            {
+                using (DbCommand cmd = new SQLiteCommand())
+                {
+                    cmd.Connection = aConn;
+                    cmd.CommandText = "SELECT * FROM " + TableName + AppendWheres(cmd, aWheres);
+                    using (DbDataReader lReader = cmd.ExecuteReader())
+                    {
+                        while (lReader.Read())
+                        {
+                            T lModel = new T();
+                            for (int i = 0; i < lReader.FieldCount; i++)
+                            {
+                                PropertyInfo lProperty = typeof(T).GetProperty(lReader.GetName(i), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+                                if (lProperty != null && lProperty.CanWrite && !lReader.IsDBNull(i))
+                                {
+                                    Type lType = Nullable.GetUnderlyingType(lProperty.PropertyType) ?? lProperty.PropertyType;
+                                    object lValue = lReader.GetValue(i);
+                                    lProperty.SetValue(lModel, lType.IsEnum ? Enum.ToObject(lType, Convert.ToInt32(lValue)) : Convert.ChangeType(lValue, lType));
+                                }
+                            }
+                            lList.Add(lModel);
+                        }
+                    }
+                }
+            }
+            return lList;
         }
 
         /// <summary>
@@ -189,11 +228,14 @@ namespace Editor.DalSQLite.Basic
         }
 
         /// <summary>
-        /// 执行命令，返回影响的行数
+        /// 执行命令，返回影响的行数；同一连接上的执行依次进行
         /// </summary>
         public int ExecuteNonQuery(DbCommand aCmd)
         {
-            return aCmd.ExecuteNonQuery();
+            lock (aCmd.Connection)
+            {
+                return aCmd.ExecuteNonQuery();
+            }
         }
 
         #endregion

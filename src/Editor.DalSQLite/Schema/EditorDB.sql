@@ -331,3 +331,71 @@ CREATE TABLE IF NOT EXISTS JW_MobileShortSublinks (
     OnlineStatus,
     Cause
 );
+
+-- 报表（BEditorReport 写入），今天的数据记在标记日期 1900-01-01 下
+CREATE TABLE IF NOT EXISTS JW_KeywordRpt (
+    ID INTEGER NOT NULL,
+    ReportDate DATETIME NOT NULL,
+    DeviceType INTEGER NOT NULL,
+    Impression INTEGER,
+    Click INTEGER,
+    Cost REAL,
+    Cpc REAL,
+    Ctr REAL,
+    AvgPosition INTEGER,
+    MobileAvgPosition INTEGER,
+    LastUpdateTime DATETIME,
+    PRIMARY KEY (ID, ReportDate, DeviceType)
+);
+CREATE TABLE IF NOT EXISTS JW_IdeaRpt (
+    ID INTEGER NOT NULL,
+    ReportDate DATETIME NOT NULL,
+    DeviceType INTEGER NOT NULL,
+    Impression INTEGER,
+    Click INTEGER,
+    Cost REAL,
+    Cpc REAL,
+    Ctr REAL,
+    LastUpdateTime DATETIME,
+    PRIMARY KEY (ID, ReportDate, DeviceType)
+);
+CREATE TABLE IF NOT EXISTS JW_GroupRpt (
+    ID INTEGER NOT NULL,
+    ReportDate DATETIME NOT NULL,
+    DeviceType INTEGER NOT NULL,
+    Impression INTEGER,
+    Click INTEGER,
+    Cost REAL,
+    Cpc REAL,
+    Ctr REAL,
+    LastUpdateTime DATETIME,
+    PRIMARY KEY (ID, ReportDate, DeviceType)
+);
+CREATE TABLE IF NOT EXISTS JW_PlanRpt (
+    ID INTEGER NOT NULL,
+    ReportDate DATETIME NOT NULL,
+    DeviceType INTEGER NOT NULL,
+    Impression INTEGER,
+    Click INTEGER,
+    Cost REAL,
+    Cpc REAL,
+    Ctr REAL,
+    LastUpdateTime DATETIME,
+    PRIMARY KEY (ID, ReportDate, DeviceType)
+);
+CREATE TABLE IF NOT EXISTS JW_SublinkRpt (
+    ID INTEGER NOT NULL,
+    ReportDate DATETIME NOT NULL,
+    DeviceType INTEGER NOT NULL,
+    Impression INTEGER,
+    Click INTEGER,
+    Cost REAL,
+    Cpc REAL,
+    Ctr REAL,
+    LastUpdateTime DATETIME,
+    PRIMARY KEY (ID, ReportDate, DeviceType)
+);
+CREATE TABLE IF NOT EXISTS JW_LogRpt (
+    ReportDate DATETIME PRIMARY KEY,
+    Status INTEGER
+);

@@ -22,6 +22,8 @@ namespace Editor.DalInterface.Basic
 
         DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWheres);
 
+        List<T> GetList<T>(DbConnection aConn, List<SqlWhere> aWheres) where T : new();
+
         void SetParameter(DbCommand aCmd, string aColumn, object aValue);
 
         void SetParameter(DbCommand aCmd, object aModel);

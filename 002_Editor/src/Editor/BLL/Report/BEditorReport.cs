@@ -2670,6 +2670,11 @@ namespace Editor.BLL.Report
                 wSublinkRpt_Rpt.LastUpdateTime = DateTime.Now;
                 wSublinkRpt_Rpt.ReportDate = aSublinkItem.date;
 
+                if (wSublinkRpt_Rpt.ReportDate.ToShortDateString().Equals(DateTime.Now.ToShortDateString()))
+                {
+                    wSublinkRpt_Rpt.ReportDate = MyConvert.ToDateTime(ConstPool.C_SQLCD_SYSDATE);
+                }
+
                 return wSublinkRpt_Rpt;
             }
             catch (Exception ex)

@@ -1,0 +1,46 @@
+using Editor.DalSQLite.Basic;
+
+namespace Editor.DalSQLite.EditorDB
+{
+    /// <summary>
+    /// 关键词报表
+    /// </summary>
+    public class DKeywordRpt : DBasic
+    {
+    }
+
+    /// <summary>
+    /// 创意报表
+    /// </summary>
+    public class DIdeaRpt : DBasic
+    {
+    }
+
+    /// <summary>
+    /// 推广组报表
+    /// </summary>
+    public class DGroupRpt : DBasic
+    {
+    }
+
+    /// <summary>
+    /// 推广计划报表
+    /// </summary>
+    public class DPlanRpt : DBasic
+    {
+    }
+
+    /// <summary>
+    /// 子链报表
+    /// </summary>
+    public class DSublinkRpt : DBasic
+    {
+    }
+
+    /// <summary>
+    /// 报表下载日志
+    /// </summary>
+    public class DLogRpt : DBasic
+    {
+    }
+}
