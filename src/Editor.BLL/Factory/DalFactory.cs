@@ -22,6 +22,13 @@ namespace Editor.BLL.Factory
             public readonly IBasic PlanRpt = new DPlanRpt();
             public readonly IBasic SublinkRpt = new DSublinkRpt();
             public readonly IBasic LogRpt = new DLogRpt();
+            public readonly IBasic Plan = new DPlan();
+            public readonly IBasic Windows = new DWindows();
+            public readonly IGuides Guides = new DGuides();
+            public readonly ILists Lists = new DLists();
+            public readonly ILinks Links = new DLinks();
+            public readonly IShortGuides ShortGuides = new DShortGuides();
+            public readonly IPCShortSublinks PCShortSublinks = new DPCShortSublinks();
         }
     }
 }

@@ -43,4 +43,18 @@ namespace Editor.DalSQLite.EditorDB
     public class DLogRpt : DBasic
     {
     }
+
+    /// <summary>
+    /// 推广计划
+    /// </summary>
+    public class DPlan : DBasic
+    {
+    }
+
+    /// <summary>
+    /// 推广列表(全计划)
+    /// </summary>
+    public class DWindows : DBasic
+    {
+    }
 }

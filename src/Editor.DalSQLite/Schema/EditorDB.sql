@@ -399,3 +399,20 @@ CREATE TABLE IF NOT EXISTS JW_LogRpt (
     ReportDate DATETIME PRIMARY KEY,
     Status INTEGER
 );
+
+-- 推广计划与推广列表(全计划)
+CREATE TABLE IF NOT EXISTS JW_Plan (
+    ID INTEGER PRIMARY KEY,
+    Name,
+    Pause,
+    Tag,
+    Budget,
+    OnlineStatus,
+    StartDate,
+    EndDate
+);
+CREATE TABLE IF NOT EXISTS JW_Windows (
+    ID INTEGER PRIMARY KEY,
+    OnlineStatus,
+    Cause
+);

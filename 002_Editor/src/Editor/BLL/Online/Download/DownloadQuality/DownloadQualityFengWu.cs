@@ -11,7 +11,7 @@ using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 using Editor.Domain.Config;
 using Editor.DalInterface.Basic;
-using Pro.Launcher.AppCore;
+using Pro.Common;
 using Pro.Launcher.Log;
 using Editor.BLL.Factory;
 using Pro.QH360API;
@@ -206,6 +206,9 @@ namespace Editor.BLL.Online.Download.DownloadQuality
                                 }
                                 // A successful call with no payload still moves to the next page,
                                 // so the loop cannot spin on the same page.
+                                // Groups run in parallel and share the update commands and progress totals, so
+                                // one page is written and counted at a time.
+                                lock (this.mMainConn)
                                 if (tGetInfoByConditionType != null)
                                 {
                                     //判定总数据量是否不想等
