@@ -18,7 +18,7 @@ namespace Pro.Common
             return DateTime.TryParse(Convert.ToString(aValue, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture, DateTimeStyles.None, out lResult) ? lResult : DateTime.MinValue;
         }
 
-        public static long ToLong(object aValue)
+        public static long ToLong(this object aValue)
         {
             try
             {

@@ -5,6 +5,7 @@ using System.Data.SQLite;
 using System.Reflection;
 using System.Text;
 using Editor.DalInterface.Basic;
+using Editor.Domain.Common;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 
@@ -128,6 +129,52 @@ namespace Editor.DalSQLite.Basic
         }
 
         /// <summary>
+        /// 推广组子项的粘贴：Copy 把旧组下的行复制到新组与新计划下（主键列由数据库重新生成），
+        /// Cut 把这些行移到新组与新计划下
+        /// </summary>
+        public void ParentPaste(DbConnection aConn, CopyCutPasteType aType, string aOldGroupUUID, string aNewPlanUUID, long aNewPlanID, string aNewGroupUUID, long aNewGroupID)
+        {
+            string[] lParents = { "PlanID", "PlanUUID", "GroupID", "GroupUUID" };
+            lock (aConn)
+            {
+                using (DbCommand cmd = new SQLiteCommand())
+                {
+                    cmd.Connection = aConn;
+                    if (aType == CopyCutPasteType.Copy)
+                    {
+                        List<string> lColumns = new List<string>();
+                        foreach (string lColumn in GetColumns(aConn, false))
+                        {
+                            if (Array.IndexOf(lParents, lColumn) < 0)
+                            {
+                                lColumns.Add(lColumn);
+                            }
+                        }
+                        string lCopied = lColumns.Count == 0 ? string.Empty : string.Join(",", lColumns) + ",";
+                        cmd.CommandText = "INSERT INTO " + TableName + "(" + lCopied + string.Join(",", lParents)
+                            + ") SELECT " + lCopied + "@New" + string.Join(",@New", lParents)
+                            + " FROM " + TableName + " WHERE GroupUUID=@OldGroupUUID";
+                    }
+                    else
+                    {
+                        List<string> lSets = new List<string>();
+                        foreach (string lParent in lParents)
+                        {
+                            lSets.Add(lParent + "=@New" + lParent);
+                        }
+                        cmd.CommandText = "UPDATE " + TableName + " SET " + string.Join(",", lSets) + " WHERE GroupUUID=@OldGroupUUID";
+                    }
+                    SetParameter(cmd, "NewPlanID", aNewPlanID);
+                    SetParameter(cmd, "NewPlanUUID", aNewPlanUUID);
+                    SetParameter(cmd, "NewGroupID", aNewGroupID);
+                    SetParameter(cmd, "NewGroupUUID", aNewGroupUUID);
+                    SetParameter(cmd, "OldGroupUUID", aOldGroupUUID);
+                    cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
+        /// <summary>
         /// 按条件查询，列按名称填入 T 的同名属性
         /// </summary>
         public List<T> GetList<T>(DbConnection aConn, List<SqlWhere> aWheres) where T : new()
@@ -163,9 +210,9 @@ namespace Editor.DalSQLite.Basic
         }
 
         /// <summary>
-        /// 表的列名，按表定义的顺序
+        /// 表的列名，按表定义的顺序；aWithKey 为 false 时不含整数主键列
         /// </summary>
-        protected List<string> GetColumns(DbConnection aConn)
+        protected List<string> GetColumns(DbConnection aConn, bool aWithKey = true)
         {
             List<string> lColumns = new List<string>();
             using (DbCommand cmd = new SQLiteCommand())
@@ -176,7 +223,10 @@ namespace Editor.DalSQLite.Basic
                 {
                     while (lReader.Read())
                     {
-                        lColumns.Add(lReader.GetString(1));
+                        if (aWithKey || !(lReader.GetInt32(5) > 0 && "INTEGER".Equals(lReader.GetString(2), StringComparison.OrdinalIgnoreCase)))
+                        {
+                            lColumns.Add(lReader.GetString(1));
+                        }
                     }
                 }
             }

@@ -127,7 +127,11 @@ CREATE TABLE IF NOT EXISTS JW_Guides (
     BERTHHEADING,
     STATIONSTYLE,
     OnlineStatus,
-    Cause
+    Cause,
+    PlanID,
+    PlanUUID,
+    GroupID,
+    GroupUUID
 );
 CREATE TABLE IF NOT EXISTS JW_ShortGuides (
     ID INTEGER PRIMARY KEY,
@@ -165,14 +169,18 @@ CREATE TABLE IF NOT EXISTS JW_ShortGuides (
     Delmk,
     RefreshTs,
     OnlineStatus,
-    Cause
+    Cause,
+    PlanID,
+    PlanUUID,
+    GroupID,
+    GroupUUID
 );
 CREATE TABLE IF NOT EXISTS JW_Lists (
     ID INTEGER PRIMARY KEY,
     JW_ListName,
     JW_ListName_En,
     JW_ListName_Fa,
-    JW_BianHao UNIQUE,
+    JW_BianHao,
     JW_ListContent,
     JW_ListContent_En,
     JW_ListContent_Fa,
@@ -204,12 +212,22 @@ CREATE TABLE IF NOT EXISTS JW_Lists (
     JW_Status_Fa,
     JW_visible,
     OnlineStatus,
-    Cause
+    Cause,
+    PlanID,
+    PlanUUID,
+    GroupID,
+    GroupUUID
 );
+-- 列表编号在所属推广组内唯一
+CREATE UNIQUE INDEX IF NOT EXISTS UX_JW_Lists_BianHao ON JW_Lists (JW_BianHao, ifnull(GroupUUID, ''));
 CREATE TABLE IF NOT EXISTS JW_Links (
     ID INTEGER PRIMARY KEY,
     OnlineStatus,
-    Cause
+    Cause,
+    PlanID,
+    PlanUUID,
+    GroupID,
+    GroupUUID
 );
 CREATE TABLE IF NOT EXISTS JW_PCShortSublinks (
     id INTEGER PRIMARY KEY,
@@ -324,12 +342,20 @@ CREATE TABLE IF NOT EXISTS JW_PCShortSublinks (
     metrickm,
     metricm,
     OnlineStatus,
-    Cause
+    Cause,
+    PlanID,
+    PlanUUID,
+    GroupID,
+    GroupUUID
 );
 CREATE TABLE IF NOT EXISTS JW_MobileShortSublinks (
     ID INTEGER PRIMARY KEY,
     OnlineStatus,
-    Cause
+    Cause,
+    PlanID,
+    PlanUUID,
+    GroupID,
+    GroupUUID
 );
 
 -- 报表（BEditorReport 写入），今天的数据记在标记日期 1900-01-01 下
@@ -400,9 +426,10 @@ CREATE TABLE IF NOT EXISTS JW_LogRpt (
     Status INTEGER
 );
 
--- 推广计划与推广列表(全计划)
+-- 推广计划、推广列表(全计划)；推广组的子项都带 PlanID、PlanUUID、GroupID、GroupUUID
 CREATE TABLE IF NOT EXISTS JW_Plan (
     ID INTEGER PRIMARY KEY,
+    UUID,
     Name,
     Pause,
     Tag,
@@ -414,5 +441,91 @@ CREATE TABLE IF NOT EXISTS JW_Plan (
 CREATE TABLE IF NOT EXISTS JW_Windows (
     ID INTEGER PRIMARY KEY,
     OnlineStatus,
+    Cause,
+    PlanID,
+    PlanUUID,
+    GroupID,
+    GroupUUID
+);
+
+-- 推广组（UUID 为本地标识，ID 为线上ID）与其子项
+CREATE TABLE IF NOT EXISTS JW_Group (
+    UUID PRIMARY KEY,
+    ID INTEGER,
+    PlanUUID,
+    PlanID INTEGER,
+    Name,
+    Price REAL,
+    Pause INTEGER,
+    Tag INTEGER,
+    OnlineStatus INTEGER,
     Cause
+);
+CREATE TABLE IF NOT EXISTS JW_Keyword (
+    ID INTEGER PRIMARY KEY,
+    Word,
+    Price,
+    Pause,
+    Tag,
+    MatchType,
+    VisitUrl,
+    MobileVisitUrl,
+    MobileOnlineStatus,
+    OnlineStatus,
+    Cause,
+    PlanID,
+    PlanUUID,
+    GroupID,
+    GroupUUID
+);
+CREATE TABLE IF NOT EXISTS JW_Idea (
+    ID INTEGER PRIMARY KEY,
+    Title,
+    Desc1,
+    Desc2,
+    VisitUrl,
+    MobileVisitUrl,
+    ShowUrl,
+    MobileShowUrl,
+    Pause,
+    Tag,
+    MobileOnlineStatus,
+    OnlineStatus,
+    Cause,
+    PlanID,
+    PlanUUID,
+    GroupID,
+    GroupUUID
+);
+CREATE TABLE IF NOT EXISTS JW_Phone (
+    ID INTEGER PRIMARY KEY,
+    Num,
+    Pause,
+    Tag,
+    OnlineStatus,
+    Cause,
+    PlanID,
+    PlanUUID,
+    GroupID,
+    GroupUUID
+);
+CREATE TABLE IF NOT EXISTS JW_Sublink (
+    ID INTEGER PRIMARY KEY,
+    DeviceType,
+    Desc,
+    DescUrl,
+    Pause,
+    Tag,
+    OnlineStatus,
+    Cause,
+    PlanID,
+    PlanUUID,
+    GroupID,
+    GroupUUID
+);
+
+-- 关键词标签
+CREATE TABLE IF NOT EXISTS JW_Tabs (
+    UUID INTEGER PRIMARY KEY,
+    TabsName
 );

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data.Common;
+using Editor.Domain.Common;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
 
@@ -21,6 +22,8 @@ namespace Editor.DalInterface.Basic
         DbCommand GetUpdateCommand(DbConnection aConn, List<SqlWhere> aWheres, string[] aColumns);
 
         DbCommand GetDeleteCommand(DbConnection aConn, List<SqlWhere> aWheres);
+
+        void ParentPaste(DbConnection aConn, CopyCutPasteType aType, string aOldGroupUUID, string aNewPlanUUID, long aNewPlanID, string aNewGroupUUID, long aNewGroupID);
 
         List<T> GetList<T>(DbConnection aConn, List<SqlWhere> aWheres) where T : new();
 

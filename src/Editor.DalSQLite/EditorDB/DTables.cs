@@ -57,4 +57,46 @@ namespace Editor.DalSQLite.EditorDB
     public class DWindows : DBasic
     {
     }
+
+    /// <summary>
+    /// 推广组
+    /// </summary>
+    public class DGroup : DBasic
+    {
+    }
+
+    /// <summary>
+    /// 关键词
+    /// </summary>
+    public class DKeyword : DBasic
+    {
+    }
+
+    /// <summary>
+    /// 创意
+    /// </summary>
+    public class DIdea : DBasic
+    {
+    }
+
+    /// <summary>
+    /// 电话
+    /// </summary>
+    public class DPhone : DBasic
+    {
+    }
+
+    /// <summary>
+    /// 子链
+    /// </summary>
+    public class DSublink : DBasic
+    {
+    }
+
+    /// <summary>
+    /// 关键词标签
+    /// </summary>
+    public class DTabs : DBasic
+    {
+    }
 }
