@@ -204,11 +204,11 @@ namespace Editor.BLL.Online.Download.DownloadQuality
                                     downloadResult = false;
                                     return;
                                 }
-                                // A successful call with no payload still moves to the next page,
-                                // so the loop cannot spin on the same page.
                                 // Groups run in parallel and share the update commands and progress totals, so
                                 // one page is written and counted at a time.
                                 lock (this.mMainConn)
+                                // A successful call with no payload still moves to the next page,
+                                // so the loop cannot spin on the same page.
                                 if (tGetInfoByConditionType != null)
                                 {
                                     //判定总数据量是否不想等
