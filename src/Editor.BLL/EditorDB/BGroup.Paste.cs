@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using Editor.DalInterface.Basic;
-using Editor.DalSQLite.Basic;
 using Editor.DalSQLite.EditorDB;
-using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
@@ -19,7 +17,7 @@ namespace Editor.BLL.EditorDB
     /// </summary>
     public partial class BGroup
     {
-        private static readonly DGroup mDal = new DGroup();
+        private static readonly DGroup mDal = BGroupChild<DGroup>.Dal;
 
         /// <summary>
         /// 粘贴的参数
@@ -134,11 +132,7 @@ namespace Editor.BLL.EditorDB
         /// </summary>
         public static CommonGroupModel GetModelByID(long aAccountID, long aGroupID)
         {
-            using (DbConnection lConn = DBConnect.Open(new DBKey { Key = aAccountID.ToString(), DBType = EDBType.EditorDB }))
-            {
-                List<CommonGroupModel> lList = mDal.GetList<CommonGroupModel>(lConn, new List<SqlWhere> { mDal.GetWhereEqual(ESqlConnectionSign.AND, "ID", aGroupID) });
-                return lList.Count > 0 ? lList[0] : null;
-            }
+            return BGroupChild<DGroup>.GetByID<CommonGroupModel>(aAccountID, aGroupID);
         }
     }
 }

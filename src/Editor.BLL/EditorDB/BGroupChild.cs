@@ -12,7 +12,7 @@ using Pro.Common;
 namespace Editor.BLL.EditorDB
 {
     /// <summary>
-    /// 推广组子项的业务：粘贴到新组、按ID读取。各子项类只指定自己的数据访问类
+    /// 推广组子项的业务：粘贴到新组、按ID读取（推广组按ID读取也用它）。各子项类只指定自己的数据访问类
     /// </summary>
     public class BGroupChild<TDal> where TDal : IBasic, new()
     {
@@ -46,7 +46,7 @@ namespace Editor.BLL.EditorDB
         /// <summary>
         /// 从账户的编辑器库按线上ID读取一条，没有时返回 null
         /// </summary>
-        protected static T GetByID<T>(long aAccountID, long aID) where T : new()
+        internal static T GetByID<T>(long aAccountID, long aID) where T : new()
         {
             using (DbConnection lConn = DBConnect.Open(new DBKey { Key = aAccountID.ToString(), DBType = EDBType.EditorDB }))
             {
