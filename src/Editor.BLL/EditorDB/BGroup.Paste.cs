@@ -75,13 +75,12 @@ namespace Editor.BLL.EditorDB
                 foreach (MGroup lGroup in mDal.GetList<MGroup>(aConn, lWheres))
                 {
                     nq lSteps = new nq { bwz = lState, model = lGroup, _newGuid = Guid.NewGuid().ToString() };
-                    MGroup lNew = mDal.GetList<MGroup>(aConn, new List<SqlWhere> { mDal.GetWhereEqual(ESqlConnectionSign.AND, MGroup.cUUID, lGroup.UUID) })[0];
-                    lNew.UUID = lSteps._newGuid;
-                    lNew.ID = 0L;
-                    lNew.PlanUUID = aNewPlanUUID;
-                    lNew.PlanID = aNewPlanID;
                     DbCommand cmd = mDal.GetReplaceCommand(aConn);
-                    mDal.SetParameter(cmd, lNew);
+                    mDal.SetParameter(cmd, lGroup);
+                    mDal.SetParameter(cmd, MGroup.cUUID, lSteps._newGuid);
+                    mDal.SetParameter(cmd, "ID", 0L);
+                    mDal.SetParameter(cmd, MGroup.cPlanUUID, aNewPlanUUID);
+                    mDal.SetParameter(cmd, "PlanID", aNewPlanID);
                     mDal.ExecuteNonQuery(cmd);
 
                     lSteps.PasteKeywords();
