@@ -96,6 +96,22 @@ namespace Editor.Tests
         }
 
         [Fact]
+        public void LaterRunThatSkipsTodayKeepsTodaysRows()
+        {
+            DBKey lKey = NewApiAccount();
+            AddRows(lKey, DateTime.Today, 41, 10, 2, 3);
+            AddRows(lKey, DateTime.Today.AddDays(-1), 42, 10, 2, 3);
+            new BEditorReport(new TaskCommand(lKey)).Download(DateTime.Today.AddDays(-1), DateTime.Today);
+
+            new BEditorReport(new TaskCommand(lKey)).Download(DateTime.Today.AddDays(-3), DateTime.Today);
+
+            foreach (string lTable in Tables)
+            {
+                Assert.Equal(2L, Scalar(lKey, "SELECT count(*) FROM " + lTable + " WHERE ID=41 AND ReportDate='1900-01-01 00:00:00'"));
+            }
+        }
+
+        [Fact]
         public void AccountWithoutApiHeaderFetchesNothing()
         {
             DBKey lKey = TestDB.NewKey();

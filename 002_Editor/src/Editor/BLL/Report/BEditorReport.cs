@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 using System.Data.Common;
 using System.Threading.Tasks;
@@ -48,7 +49,7 @@ namespace Editor.BLL.Report
 
         /// <summary>
         /// Runs one whole download batch inside a single database transaction on db. First it
-        /// deletes today's rows. Then, for each date range, it downloads the five report kinds for
+        /// deletes today's rows when the batch fetches today again. Then, for each date range, it downloads the five report kinds for
         /// PC and mobile in parallel and marks every date in the range as fetched. It commits only
         /// if the command was neither cancelled nor completed meanwhile. Otherwise, or on any
         /// exception, it rolls back, so the report rows and the log entries persist together or not
@@ -82,10 +83,13 @@ namespace Editor.BLL.Report
                 totalstep = 10;
                 nowstep = 0;
 
-                // Today's rows are stored under the ConstPool.C_SQLCD_SYSDATE marker date. They
-                // are deleted first so the fresh download replaces them instead of mixing with
-                // older figures.
-                DeleteNowReport();
+                // Today's rows are stored under the ConstPool.C_SQLCD_SYSDATE marker date. When
+                // this batch fetches today again, they are deleted first so the fresh download
+                // replaces them instead of mixing with older figures; otherwise they stay.
+                if (c.Any(p => p.Key.Date == DateTime.Now.Date && p.Value.Date == DateTime.Now.Date))
+                {
+                    DeleteNowReport();
+                }
 
                 foreach (KeyValuePair<DateTime, DateTime> item in c)
                 {
