@@ -129,7 +129,7 @@ namespace Editor.Tests
             ApiStore.AddReportRow(new ApiReportRow { accountId = long.Parse(lKey.Key), kind = "campaign", device = "PC", date = lDay, id = 9, views = 4, clicks = 1, totalCost = 2 });
             TaskCommand lComm = new TaskCommand(lKey);
             bool lCompleted = false;
-            lComm.CompleteEvent += (c, s, d, m) => lCompleted = s;
+            lComm.CompleteEvent += (c, s, m, d) => lCompleted = s == true;
 
             BDownload.Run(lComm, new DownloadSelectInfo { DownloadQuality = true, DownloadReport = true, ReportStartDate = lDay, ReportEndDate = lDay });
 

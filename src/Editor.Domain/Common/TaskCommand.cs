@@ -10,7 +10,12 @@ namespace Editor.Domain.Common
         /// <summary>
         /// 完成回调
         /// </summary>
-        public delegate void CompleteEventHandler(TaskCommand aComm, bool aSuccess, object aData, string aMessage);
+        public delegate void CompleteEventHandler(TaskCommand aComm, bool? aSuccess, string aMessage, object aData);
+
+        /// <summary>
+        /// 任务的工作：参数按启动时的位置传入
+        /// </summary>
+        public delegate void WorkEventHandler(TaskCommand aComm, params object[] aParams);
 
         /// <summary>
         /// 进度回调
@@ -21,6 +26,31 @@ namespace Editor.Domain.Common
         {
             Key = aKey;
         }
+
+        public TaskCommand(DBKey aKey, string aName, WorkEventHandler aWork, ETaskType aTaskType, bool aCanCancel)
+            : this(aKey)
+        {
+            Name = aName;
+            WorkEvent = aWork;
+            TaskType = aTaskType;
+            CanCancel = aCanCancel;
+        }
+
+        /// <summary>
+        /// 任务名称（进度窗口的标题）
+        /// </summary>
+        public string Name { get; private set; }
+
+        public ETaskType TaskType { get; private set; }
+
+        public bool CanCancel { get; private set; }
+
+        /// <summary>
+        /// 启动任务时传入的参数
+        /// </summary>
+        public object[] Params { get; private set; }
+
+        public event WorkEventHandler WorkEvent;
 
         /// <summary>
         /// 账户数据库
@@ -65,6 +95,27 @@ namespace Editor.Domain.Common
         }
 
         /// <summary>
+        /// 在当前线程上运行任务的工作，并保存参数
+        /// </summary>
+        public void Start(params object[] aParams)
+        {
+            Params = aParams;
+            WorkEventHandler lHandler = WorkEvent;
+            if (lHandler != null)
+            {
+                lHandler(this, aParams);
+            }
+        }
+
+        /// <summary>
+        /// 完成任务，结果数据保持不变
+        /// </summary>
+        public void Complate(bool aSuccess)
+        {
+            Complate(aSuccess, Data, string.Empty);
+        }
+
+        /// <summary>
         /// 完成任务，只生效一次
         /// </summary>
         public void Complate(bool aSuccess, object aData, string aMessage)
@@ -80,7 +131,7 @@ namespace Editor.Domain.Common
             CompleteEventHandler lHandler = CompleteEvent;
             if (lHandler != null)
             {
-                lHandler(this, aSuccess, aData, aMessage);
+                lHandler(this, aSuccess, aMessage, aData);
             }
         }
     }
