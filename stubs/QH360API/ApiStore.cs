@@ -92,6 +92,11 @@ namespace Pro.QH360API
             lock (mLock) { return Current.accounts.FirstOrDefault(a => a.accountId == aAccountId); }
         }
 
+        public static List<ApiAccount> Accounts()
+        {
+            lock (mLock) { return Current.accounts.ToList(); }
+        }
+
         /// <summary>
         /// The account a header signs in as, or null when the store does not hold it.
         /// </summary>
