@@ -40,4 +40,26 @@ namespace Pro.Common
             get { return LogService.Instance; }
         }
     }
+
+    /// <summary>
+    /// 日志入口
+    /// </summary>
+    public static class PLogger
+    {
+        public static LogService Print
+        {
+            get { return LogService.Instance; }
+        }
+    }
+
+    /// <summary>
+    /// 日志入口
+    /// </summary>
+    public static class Log
+    {
+        public static LogService Instance
+        {
+            get { return LogService.Instance; }
+        }
+    }
 }

@@ -31,6 +31,21 @@ namespace Pro.Common
         }
 
         /// <summary>
+        /// 转为小数
+        /// </summary>
+        public static double ToDouble(this object aValue)
+        {
+            try
+            {
+                return Convert.ToDouble(aValue, CultureInfo.InvariantCulture);
+            }
+            catch (Exception)
+            {
+                return 0d;
+            }
+        }
+
+        /// <summary>
         /// 转为整数（小数四舍五入）
         /// </summary>
         public static int ToInt(this object aValue)

@@ -1,0 +1,34 @@
+using System;
+using System.Windows.Threading;
+
+namespace Pro.Common
+{
+    /// <summary>
+    /// 在指定对象的调度线程上执行
+    /// </summary>
+    public static class InvokeHelper
+    {
+        /// <summary>
+        /// 经 aObject 的调度器按优先级同步执行
+        /// </summary>
+        public static void Invoke(DispatcherObject aObject, Action aAction, DispatcherPriority aPriority)
+        {
+            aObject.Dispatcher.Invoke(aAction, aPriority);
+        }
+
+        /// <summary>
+        /// 已在 aObject 的线程上时直接执行，否则经其调度器执行
+        /// </summary>
+        public static void InvokeOnCheck(DispatcherObject aObject, Action aAction, DispatcherPriority aPriority)
+        {
+            if (aObject.CheckAccess())
+            {
+                aAction();
+            }
+            else
+            {
+                Invoke(aObject, aAction, aPriority);
+            }
+        }
+    }
+}
