@@ -99,4 +99,11 @@ namespace Editor.DalSQLite.EditorDB
     public class DTabs : DBasic
     {
     }
+
+    /// <summary>
+    /// 图片
+    /// </summary>
+    public class DImage : DBasic
+    {
+    }
 }

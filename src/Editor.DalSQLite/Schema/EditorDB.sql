@@ -529,3 +529,9 @@ CREATE TABLE IF NOT EXISTS JW_Tabs (
     UUID INTEGER PRIMARY KEY,
     TabsName
 );
+
+-- 图片：TagWord 为标签的 JSON 字符串列表
+CREATE TABLE IF NOT EXISTS JW_Image (
+    ID INTEGER PRIMARY KEY,
+    TagWord
+);
