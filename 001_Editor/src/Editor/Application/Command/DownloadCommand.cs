@@ -8,8 +8,7 @@ using Editor.Domain.Common.Download;
 using Editor.Application.Online.Download;
 using CSuDF9n3AWTqtOintb;
 using Pro.PlatformQH360;
-using Privonex.Tracking;
-using Ys0XjfBRJCefC5TpUp;
+using Jwsem.Tracking;
 using Pro.Common;
 
 namespace Editor.Application.Command
@@ -26,7 +25,7 @@ namespace Editor.Application.Command
             {
                 // The click is recorded before the login check, so it is tracked even when the
                 // login fails and no dialog opens.
-                TrackingManager.ClickV2(Privonex.Tracking.model.EModuleCodeV2.ECM_DOWNLOAD, 2003000L, NF1BnmdUT9e7yiWw67.VHnixnpLv5y(63042), aKey.Key, default(EDepth));
+                TrackingManager.ClickV2(Jwsem.Tracking.model.EModuleCodeV2.ECM_DOWNLOAD, 2003000L, NF1BnmdUT9e7yiWw67.VHnixnpLv5y(63042), aKey.Key, default(EDepth));
                 CheckLoginResult checkLoginResult = AccountManager.CheckClientLoginStatus(MyConvert.ToLong(aKey.Key), true);
                 // Both SUCCESS and NO_CONSISTANT let the dialog open. Any other result returns
                 // without showing anything or telling the caller.

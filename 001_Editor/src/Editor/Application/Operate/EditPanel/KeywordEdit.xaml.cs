@@ -1,16 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
-using Pro.Common.Controls;
-using Pro.UserControls.AccountView;
-using Pro.ExControls.Interfaces;
 using Editor.BLL;
 using Editor.Domain;
-using Editor.Application.Operate.EditPanel.Child;
 using Pro.Common;
-using Editor.BLL.ServiceManager;
-using Pro.UserControls;
-using Pro.Common.Extensions;
-using Editor.Application.Operate.EditPanel.Keyword;
 
 namespace Editor.Application.Operate.EditPanel
 {
