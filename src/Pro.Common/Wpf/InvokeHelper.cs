@@ -9,11 +9,11 @@ namespace Pro.Common
     public static class InvokeHelper
     {
         /// <summary>
-        /// 经 aObject 的调度器按优先级同步执行
+        /// 经 aObject 的调度器按优先级同步执行；aObject 为 null 时用应用程序的调度器
         /// </summary>
-        public static void Invoke(DispatcherObject aObject, Action aAction, DispatcherPriority aPriority)
+        public static void Invoke(DispatcherObject aObject, Action aAction, DispatcherPriority aPriority = DispatcherPriority.Normal)
         {
-            aObject.Dispatcher.Invoke(aAction, aPriority);
+            GetDispatcher(aObject).Invoke(aAction, aPriority);
         }
 
         /// <summary>
@@ -21,7 +21,7 @@ namespace Pro.Common
         /// </summary>
         public static void InvokeOnCheck(DispatcherObject aObject, Action aAction, DispatcherPriority aPriority)
         {
-            if (aObject.CheckAccess())
+            if (GetDispatcher(aObject).CheckAccess())
             {
                 aAction();
             }
@@ -29,6 +29,11 @@ namespace Pro.Common
             {
                 Invoke(aObject, aAction, aPriority);
             }
+        }
+
+        private static Dispatcher GetDispatcher(DispatcherObject aObject)
+        {
+            return aObject != null ? aObject.Dispatcher : System.Windows.Application.Current.Dispatcher;
         }
     }
 }
