@@ -19,6 +19,11 @@ namespace Pro.Common
             get { return this; }
         }
 
+        public void Error(string aMessage)
+        {
+            Error(aMessage, null);
+        }
+
         public void Error(Exception aException)
         {
             Error(string.Empty, aException);

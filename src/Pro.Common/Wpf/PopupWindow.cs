@@ -23,5 +23,15 @@ namespace Pro.ExControls.Windows
         {
             return MessageBox.Show(aMessage);
         }
+
+        public static MessageBoxResult Show(string aMessage, string aCaption)
+        {
+            return MessageBox.Show(aMessage, aCaption);
+        }
+
+        public static MessageBoxResult Show(string aMessage, string aCaption, MessageBoxButton aButton)
+        {
+            return MessageBox.Show(aMessage, aCaption, aButton);
+        }
     }
 }
