@@ -19,14 +19,14 @@ namespace Pro.Common
             get { return this; }
         }
 
-        public void Error(string aMessage)
-        {
-            Error(aMessage, null);
-        }
-
         public void Error(Exception aException)
         {
             Error(string.Empty, aException);
+        }
+
+        public void Error(string aMessage)
+        {
+            Error(aMessage, null);
         }
 
         public void Error(string aMessage, Exception aException)

@@ -67,9 +67,6 @@ namespace Jwsem.MainSDK.Models
         public long AccID { get; set; }
         public string AccName { get; set; }
         public string LName { get; set; }
-        /// <summary>
-        /// 代理商名称
-        /// </summary>
         public string PA_Name { get; set; }
         public QH360AccountData QH360Data { get; set; }
     }
