@@ -24,6 +24,11 @@ namespace Pro.Common
             Error(string.Empty, aException);
         }
 
+        public void Error(string aMessage)
+        {
+            Error(aMessage, null);
+        }
+
         public void Error(string aMessage, Exception aException)
         {
             Trace.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " ERROR " + aMessage + " " + aException);

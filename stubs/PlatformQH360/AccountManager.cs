@@ -1,6 +1,7 @@
 // Stand-in for the host's sign-in / account service (Pro.PlatformQH360). An account that the ad
 // platform's API stand-in (Pro.QH360API.ApiStore) holds with an access token is signed in; any
-// other is not. The account list is the accounts that store holds. No network.
+// other is not. The account list is the accounts that store holds. The report permission service
+// grants nothing: GetReportPermission answers null unless a test sets ReportPermission. No network.
 using System.Collections.Generic;
 using System.Linq;
 using Jwsem.MainSDK.Models;
@@ -42,6 +43,16 @@ namespace Pro.PlatformQH360
         }
 
         /// <summary>
+        /// The report permission the host grants; none (null) unless a test sets it.
+        /// </summary>
+        public static DetailPermission ReportPermission { get; set; }
+
+        public static DetailPermission GetReportPermission()
+        {
+            return ReportPermission;
+        }
+
+        /// <summary>
         /// The accounts the service holds.
         /// </summary>
         public static List<ResGetAccList> GetAccountList()
@@ -67,6 +78,7 @@ namespace Jwsem.MainSDK.Models
         public long AccID { get; set; }
         public string AccName { get; set; }
         public string LName { get; set; }
+        public string PA_Name { get; set; }
         public QH360AccountData QH360Data { get; set; }
     }
 
@@ -78,5 +90,30 @@ namespace Jwsem.MainSDK.Models
         public object ReportData { get; set; }
         public int OnlineStatus { get; set; }
         public int IsCloud { get; set; }
+    }
+
+    /// <summary>
+    /// A permission of the host; Details holds the module's flags.
+    /// </summary>
+    public class DetailPermission
+    {
+        public object Details { get; set; }
+
+        /// <summary>
+        /// The report module's flags (null ISB / IsAccRpt count as allowed by the caller).
+        /// </summary>
+        public class PermissionQH360Report
+        {
+            public bool ISM { get; set; }
+            public bool ISP { get; set; }
+            public bool? ISB { get; set; }
+            public bool? IsAccRpt { get; set; }
+            public bool Week { get; set; }
+            public bool Month { get; set; }
+            public bool Custom { get; set; }
+            public bool PPT { get; set; }
+            public bool PDF { get; set; }
+            public bool Excel { get; set; }
+        }
     }
 }

@@ -17,7 +17,9 @@ namespace Pro.QH360API
     }
 
     /// <summary>
-    /// One report row: kind is keyword, creative, group, campaign or sublink; device PC or MOBILE.
+    /// One report row: kind is keyword, creative, group, campaign, sublink, account, region, city,
+    /// invalidClick, queryword or fengwu; device PC or MOBILE. name is the item's text (campaign or
+    /// keyword name, search term, region or city); invalidClicks only for invalidClick rows.
     /// </summary>
     public class ApiReportRow
     {
@@ -31,6 +33,8 @@ namespace Pro.QH360API
         public double totalCost { get; set; }
         public double avgPosition { get; set; }
         public double mavgPosition { get; set; }
+        public string name { get; set; }
+        public long invalidClicks { get; set; }
     }
 
     public class ApiFengWuItem

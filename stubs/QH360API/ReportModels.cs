@@ -50,6 +50,18 @@ namespace Pro.QH360API.Model.Request
         public class SublinkType : PageType { }
         public class SublinkNowCountType : NowCountType { }
         public class SublinkNowType : NowType { }
+        public class AccountCountType : CountType { }
+        public class AccountType : PageType { }
+        public class RegionCountType : CountType { }
+        public class RegionType : PageType { }
+        public class CityCountType : CountType { }
+        public class CityType : PageType { }
+        public class InvalidClickCountType : CountType { }
+        public class InvalidClickType : PageType { }
+        public class QuerywordCountType : CountType { }
+        public class QuerywordType : PageType { }
+        public class FengwuCountType : CountType { }
+        public class FengwuType : PageType { }
     }
 }
 
@@ -69,6 +81,7 @@ namespace Pro.QH360API.Model.Response
             public long views { get; set; }
             public long clicks { get; set; }
             public double totalCost { get; set; }
+            public string name { get; set; }
         }
 
         public class KeywordItem : ReportItem
@@ -98,7 +111,20 @@ namespace Pro.QH360API.Model.Response
             public long sublinkId { get; set; }
         }
 
+        /// <summary>An item of the account, region, city, search-term and fengwu reports.</summary>
+        public class ItemWithId : ReportItem
+        {
+            public long id { get; set; }
+        }
+
+        public class InvalidClickItem : ItemWithId
+        {
+            public long invalidClicks { get; set; }
+        }
+
         public class KeywordType { public List<KeywordItem> keywordList { get; set; } }
+        public class ItemListType { public List<ItemWithId> itemList { get; set; } }
+        public class InvalidClickType { public List<InvalidClickItem> invalidClickList { get; set; } }
         public class CreativeType { public List<CreativeItem> creativeList { get; set; } }
         public class GroupType { public List<GroupItem> groupList { get; set; } }
         public class CampaignType { public List<CampaignItem> campaignList { get; set; } }

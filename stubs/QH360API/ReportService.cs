@@ -65,6 +65,7 @@ namespace Pro.QH360API.Services
                 lItem.views = r.views;
                 lItem.clicks = r.clicks;
                 lItem.totalCost = r.totalCost;
+                lItem.name = r.name;
                 return lItem;
             }).ToList();
             return lResult;
@@ -228,6 +229,81 @@ namespace Pro.QH360API.Services
             List<ReportResponse.SublinkItem> lList;
             OperationResult lResult = Page("sublink", aRequest, aPage, r => new ReportResponse.SublinkItem { sublinkId = r.id }, out lList);
             aResponse = new ReportResponse.SublinkType { sublinkList = lList };
+            return lResult;
+        }
+
+        #endregion
+
+        #region 账户、地域、城市、搜索词、蜂窝、无效点击
+
+        public OperationResult accountCount(ReportRequest.AccountCountType aRequest, out ReportResponse.ReportCountType aCount)
+        {
+            return Count("account", aRequest, out aCount);
+        }
+
+        public OperationResult account(ReportRequest.AccountType aRequest, out ReportResponse.ItemListType aResponse)
+        {
+            return Items("account", aRequest, out aResponse);
+        }
+
+        public OperationResult regionCount(ReportRequest.RegionCountType aRequest, out ReportResponse.ReportCountType aCount)
+        {
+            return Count("region", aRequest, out aCount);
+        }
+
+        public OperationResult region(ReportRequest.RegionType aRequest, out ReportResponse.ItemListType aResponse)
+        {
+            return Items("region", aRequest, out aResponse);
+        }
+
+        public OperationResult cityCount(ReportRequest.CityCountType aRequest, out ReportResponse.ReportCountType aCount)
+        {
+            return Count("city", aRequest, out aCount);
+        }
+
+        public OperationResult city(ReportRequest.CityType aRequest, out ReportResponse.ItemListType aResponse)
+        {
+            return Items("city", aRequest, out aResponse);
+        }
+
+        public OperationResult querywordCount(ReportRequest.QuerywordCountType aRequest, out ReportResponse.ReportCountType aCount)
+        {
+            return Count("queryword", aRequest, out aCount);
+        }
+
+        public OperationResult queryword(ReportRequest.QuerywordType aRequest, out ReportResponse.ItemListType aResponse)
+        {
+            return Items("queryword", aRequest, out aResponse);
+        }
+
+        public OperationResult fengwuCount(ReportRequest.FengwuCountType aRequest, out ReportResponse.ReportCountType aCount)
+        {
+            return Count("fengwu", aRequest, out aCount);
+        }
+
+        public OperationResult fengwu(ReportRequest.FengwuType aRequest, out ReportResponse.ItemListType aResponse)
+        {
+            return Items("fengwu", aRequest, out aResponse);
+        }
+
+        public OperationResult invalidClickCount(ReportRequest.InvalidClickCountType aRequest, out ReportResponse.ReportCountType aCount)
+        {
+            return Count("invalidClick", aRequest, out aCount);
+        }
+
+        public OperationResult invalidClick(ReportRequest.InvalidClickType aRequest, out ReportResponse.InvalidClickType aResponse)
+        {
+            List<ReportResponse.InvalidClickItem> lList;
+            OperationResult lResult = Page("invalidClick", aRequest, aRequest.page, r => new ReportResponse.InvalidClickItem { id = r.id, invalidClicks = r.invalidClicks }, out lList);
+            aResponse = new ReportResponse.InvalidClickType { invalidClickList = lList };
+            return lResult;
+        }
+
+        private OperationResult Items(string aKind, ReportRequest.PageType aRequest, out ReportResponse.ItemListType aResponse)
+        {
+            List<ReportResponse.ItemWithId> lList;
+            OperationResult lResult = Page(aKind, aRequest, aRequest.page, r => new ReportResponse.ItemWithId { id = r.id }, out lList);
+            aResponse = new ReportResponse.ItemListType { itemList = lList };
             return lResult;
         }
 

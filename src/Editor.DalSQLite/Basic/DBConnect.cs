@@ -2,6 +2,7 @@ using System;
 using System.Data.SQLite;
 using System.IO;
 using System.Reflection;
+using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
 
 namespace Editor.DalSQLite.Basic
@@ -35,7 +36,15 @@ namespace Editor.DalSQLite.Basic
         /// </summary>
         public static string GetPath(DBKey aKey)
         {
-            return Path.Combine(DataFolder, aKey.Key, aKey.DBType + ".db");
+            return Path.Combine(DataFolder, aKey.Key, FileType(aKey.DBType) + ".db");
+        }
+
+        /// <summary>
+        /// 报表的各个键（AccountRpt、D_*）都指向账户的同一个报表库
+        /// </summary>
+        private static EDBType FileType(EDBType aType)
+        {
+            return aType >= EDBType.D_Account && aType <= EDBType.D_Queryword ? EDBType.AccountRpt : aType;
         }
 
         /// <summary>
@@ -47,7 +56,7 @@ namespace Editor.DalSQLite.Basic
             Directory.CreateDirectory(Path.GetDirectoryName(lPath));
             SQLiteConnection lConn = new SQLiteConnection("Data Source=" + lPath);
             lConn.Open();
-            using (Stream lStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(aKey.DBType + ".sql"))
+            using (Stream lStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(FileType(aKey.DBType) + ".sql"))
             {
                 if (lStream != null)
                 {

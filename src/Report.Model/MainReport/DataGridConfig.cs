@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+
+namespace Report.MainReport.Config
+{
+    /// <summary>
+    /// 报表的配置
+    /// </summary>
+    public static class ReportConfig
+    {
+        /// <summary>
+        /// 导出时一条查询带的 ID 数
+        /// </summary>
+        public static int TaskCount = 500;
+    }
+
+    /// <summary>
+    /// 一种报表的表格列
+    /// </summary>
+    public class GridConfig
+    {
+        /// <summary>
+        /// 表格显示、查询读取的列（报表库的列名）
+        /// </summary>
+        public List<string> GridShowColumns { get; set; }
+    }
+
+    /// <summary>
+    /// 各报表表格显示的列：日期、设备、对象与数据（点击率、平均点击价格由数据算出）
+    /// </summary>
+    public static class DataGridConfig
+    {
+        public static readonly GridConfig Account = Columns("AccountID");
+        public static readonly GridConfig Plan = Columns("CampaignID", "CampaignName");
+        public static readonly GridConfig Group = Columns("GroupID", "GroupName");
+        public static readonly GridConfig Keyword = Columns("KeywordID", "Keyword");
+        public static readonly GridConfig Creative = Columns("CreativeID", "Title");
+        public static readonly GridConfig Sublink = Columns("SublinkID", "SublinkName");
+        public static readonly GridConfig Fengwu = Columns("FengwuID", "FengwuName");
+        public static readonly GridConfig SingleQueryword = Columns("KeywordID", "Queryword");
+        public static readonly GridConfig InvalidateReport = Columns("CampaignID", "CampaignName", "InvalidClicks");
+        public static readonly GridConfig AccountRegion = Columns("RegionID", "RegionName");
+        public static readonly GridConfig CityReport = Columns("CityID", "CityName");
+
+        private static GridConfig Columns(params string[] aColumns)
+        {
+            List<string> lColumns = new List<string> { "RDate", "Device" };
+            lColumns.AddRange(aColumns);
+            lColumns.AddRange(new[] { "Views", "Clicks", "Cost" });
+            return new GridConfig { GridShowColumns = lColumns };
+        }
+    }
+}
