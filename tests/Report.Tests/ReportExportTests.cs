@@ -284,7 +284,7 @@ namespace Report.Tests
                 default:
                     PdfDocument lPdf = PdfReader.Open(aPath, PdfDocumentOpenMode.Import);
                     string lContent = string.Concat(lPdf.Pages.Cast<PdfPage>().SelectMany(p => p.Contents.Elements.Select(e => Encoding.Latin1.GetString(((PdfDictionary)((PdfSharp.Pdf.Advanced.PdfReference)e).Value).Stream.UnfilteredValue))));
-                    return System.Text.RegularExpressions.Regex.Matches(lContent, @"\((.*?)\) Tj").Select(m => m.Groups[1].Value).ToList();
+                    return System.Text.RegularExpressions.Regex.Matches(lContent, @"<([0-9A-F]*)> Tj").Select(m => Encoding.BigEndianUnicode.GetString(Convert.FromHexString(m.Groups[1].Value))).ToList();
             }
         }
 

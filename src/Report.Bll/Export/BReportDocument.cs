@@ -135,18 +135,18 @@ namespace Report.Bll.Export
                 () =>
                 {
                     AccountSevenCost lTotal = BAccountRpt.GetAccountReportFromDateRange(lKey, aFilter.DeviceType, lStart, lEnd);
-                    return Table("Overview", "Account", "Date range", new List<List<string>>
+                    return Table("账户概览", "账户", "日期范围", new List<List<string>>
                     {
                         Figures(new List<string> { aFilter.AccountId.ToString(), lStart.ToString("yyyy-MM-dd") + "~" + lEnd.ToString("yyyy-MM-dd") }, lTotal.Cost, lTotal.Views, lTotal.Clicks, lTotal.CTR, lTotal.CPC)
                     });
                 },
-                () => Table("Daily", "Date", null, BAccountRpt.GetAccountReportFromDateRange(lKey, aFilter.DeviceType, lStart, lEnd).DayReports
+                () => Table("分日数据", "日期", null, BAccountRpt.GetAccountReportFromDateRange(lKey, aFilter.DeviceType, lStart, lEnd).DayReports
                     .Select(d => Row(d, d.RDate.ToString("yyyy-MM-dd"))).ToList()),
-                () => Table("Devices", "Device", null, BAccountRpt.GetDeviceReport(lKey, lStart, lEnd)
+                () => Table("分设备数据", "设备", null, BAccountRpt.GetDeviceReport(lKey, lStart, lEnd)
                     .Select(d => Row(d, ((DeviceType)d.Device).ToString())).ToList()),
-                () => Table("Top plans", "Plan", null, BPlan.GetTop(lKey, aFilter.DeviceType, lStart, lEnd, 10).Select(p => Row(p, p.CampaignName ?? p.CampaignID.ToString())).ToList()),
-                () => Table("Top keywords", "Keyword", null, BKeyword.GetTop(lKey, aFilter.DeviceType, lStart, lEnd, 10).Select(k => Row(k, k.Keyword ?? k.KeywordID.ToString())).ToList()),
-                () => Table("Top search terms", "Search term", null, BSingleQueryword.GetTop(lKey, aFilter.DeviceType, lStart, lEnd, 20).Select(q => Row(q, q.Queryword)).ToList())
+                () => Table("消费前列的计划", "计划", null, BPlan.GetTop(lKey, aFilter.DeviceType, lStart, lEnd, 10).Select(p => Row(p, p.CampaignName ?? p.CampaignID.ToString())).ToList()),
+                () => Table("消费前列的关键词", "关键词", null, BKeyword.GetTop(lKey, aFilter.DeviceType, lStart, lEnd, 10).Select(k => Row(k, k.Keyword ?? k.KeywordID.ToString())).ToList()),
+                () => Table("消费前列的搜索词", "搜索词", null, BSingleQueryword.GetTop(lKey, aFilter.DeviceType, lStart, lEnd, 20).Select(q => Row(q, q.Queryword)).ToList())
             };
             List<ReportTable> lTables = new List<ReportTable>();
             for (int i = 0; i < lParts.Count; i++)
@@ -168,7 +168,7 @@ namespace Report.Bll.Export
             {
                 lHeader.Add(aSecond);
             }
-            lHeader.AddRange(new[] { "Cost", "Views", "Clicks", "CTR", "CPC" });
+            lHeader.AddRange(new[] { "消费", "展示", "点击", "点击率", "平均点击价格" });
             return new ReportTable { Title = aTitle, Header = lHeader, Rows = aRows };
         }
 
