@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Report.MainReport.Config
 {
@@ -22,6 +23,33 @@ namespace Report.MainReport.Config
         /// 表格显示、查询读取的列（报表库的列名）
         /// </summary>
         public List<string> GridShowColumns { get; set; }
+
+        /// <summary>
+        /// 对象列的标题
+        /// </summary>
+        private static readonly Dictionary<string, string> mTitles = new Dictionary<string, string>
+        {
+            { "AccountID", "账户ID" }, { "CampaignID", "计划ID" }, { "CampaignName", "计划" }, { "GroupID", "组ID" }, { "GroupName", "组" },
+            { "KeywordID", "关键词ID" }, { "Keyword", "关键词" }, { "CreativeID", "创意ID" }, { "Title", "创意标题" },
+            { "SublinkID", "外链ID" }, { "SublinkName", "外链" }, { "FengwuID", "蜂窝ID" }, { "FengwuName", "蜂窝" },
+            { "Queryword", "搜索词" }, { "InvalidClicks", "被过滤点击" }, { "RegionID", "地域代码" }, { "RegionName", "省份" },
+            { "CityID", "城市ID" }, { "CityName", "城市" }
+        };
+
+        /// <summary>
+        /// 导出的标题，与 Center*Helper 的字段同序：账户、日期、对象的列、展示、点击、消费、点击率、平均点击价格
+        /// </summary>
+        public List<string> ExportTitles
+        {
+            get
+            {
+                string[] lFigures = { "RDate", "Device", "Views", "Clicks", "Cost" };
+                List<string> lTitles = new List<string> { "账户", "日期" };
+                lTitles.AddRange(GridShowColumns.Where(c => !lFigures.Contains(c)).Select(c => mTitles.TryGetValue(c, out string lTitle) ? lTitle : c));
+                lTitles.AddRange(new[] { "展示", "点击", "消费", "点击率", "平均点击价格" });
+                return lTitles;
+            }
+        }
     }
 
     /// <summary>
