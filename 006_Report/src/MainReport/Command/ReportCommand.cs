@@ -11,9 +11,10 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using Privonex.MainSDK.Models;
+using Jwsem.MainSDK.Models;
 using Microsoft.Win32;
 using Report.Bll.BLLManager;
+using AccountManager = Report.Bll.BLLManager.AccountManager;
 using Report.Bll.ReportDB;
 using Report.Bll.PlanReport;
 using Report.Bll.GroupReport;
@@ -29,8 +30,8 @@ using Report.Bll.ReportDownload.Report;
 using Report.Model.CommEnum;
 using Report.Model.Common;
 using Report.Model.ReportDB;
-using Report.Model.SQL;
-using Report.Model.SQL.Model;
+using Editor.Domain.Common;
+using Editor.Domain.SQL.Model;
 using Report.Bll.BReportFactory;
 using Report.MainReport.Common;
 using Report.MainReport.Config;
@@ -39,7 +40,7 @@ using Report.MainReport.View.BaseReportControls;
 using Report.MainReport.View.AccountRportControls;
 using Report.ExControls.Windows;
 using Report.MainReport.Log;
-using Report.MainReport.CustomProgressBar.TaskHelper;
+using Editor.Domain.CommEnum;
 using Report.Model;
 using Pro.Common;
 using Pro.PlatformQH360;
@@ -484,7 +485,7 @@ namespace Report.MainReport.Command
                         {
                             // Process.Start on a file path opens it with the application
                             // associated with .csv.
-                            Process.Start(filePath);
+                            Process.Start(new ProcessStartInfo(filePath) { UseShellExecute = true });
                         }
                     });
                 }
@@ -1814,7 +1815,7 @@ namespace Report.MainReport.Command
                     {
                         if (MessageDialog.Show(R.lang_file_translation_after_ask_as_open, R.lang_ts, MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                         {
-                            Process.Start(_FilePath);
+                            Process.Start(new ProcessStartInfo(_FilePath) { UseShellExecute = true });
                         }
                     });
                 }

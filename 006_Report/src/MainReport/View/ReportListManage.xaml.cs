@@ -1,4 +1,4 @@
-using Pro.ExControls.UserControls.Filter.Model;
+using Editor.Domain.Common;
 using Report.Model.Common;
 using System;
 using System.Collections.Generic;
@@ -24,8 +24,10 @@ using Report.Model.CommEnum;
 using Report.Model.MReportClient;
 using Report.Bll.BCommons;
 using Report.Bll.BReportClient;
-using Report.Model.SQL.Model;
-using Report.Model.SQL.Enum;
+using Editor.Domain.SQL.Model;
+using Editor.Domain.SQL.Enum;
+using Editor.Domain.CommEnum;
+using Pro.Common;
 using Report.Model.Config;
 using Report.MainReport.Command;
 using Report.Model.Log;
@@ -1726,8 +1728,8 @@ namespace Report.MainReport.View
                     return;
                 }
                 VReportFileNew file = files[0];
-                string fileName = file.FileName + "." + file.FileExtension;
-                // This builds the path from FileName, while delete and locate use FileUuid.
+                string fileName = file.FileUuid + "." + file.FileExtension;
+                // The document is stored as FileUuid plus extension, as delete and locate expect.
                 string filePath = System.IO.Path.Combine(BGlobalConfig.ReportFileFolder, fileName);
                 if (!File.Exists(filePath))
                 {
@@ -1735,7 +1737,7 @@ namespace Report.MainReport.View
                     return;
                 }
                 // Opens the file with the program Windows associates with its extension.
-                Process.Start(filePath);
+                Process.Start(new ProcessStartInfo(filePath) { UseShellExecute = true });
             }
             catch (Exception ex)
             {
