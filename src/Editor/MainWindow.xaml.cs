@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using Editor.Application.Command;
@@ -11,6 +12,8 @@ using Jwsem.MainSDK.Models;
 using Pro.Common;
 using Pro.ExControls.UserControls.Filter;
 using Pro.PlatformQH360;
+using Report.MainReport.Manage;
+using Report.MainReport.View;
 
 namespace Editor.Application
 {
@@ -24,7 +27,9 @@ namespace Editor.Application
         public MainWindow()
         {
             InitializeComponent();
-            ListBox_Accounts.ItemsSource = AccountManager.GetAccountList();
+            List<ResGetAccList> lAccounts = AccountManager.GetAccountList();
+            ListBox_Accounts.ItemsSource = lAccounts;
+            LoadReport(lAccounts);
         }
 
         #region 账户
@@ -61,6 +66,41 @@ namespace Editor.Application
         private void LoadImages()
         {
             ListBox_Images.ItemsSource = BImage.GetAll(mKey);
+        }
+
+        #endregion
+
+        #region 报告
+
+        /// <summary>
+        /// 报告页：报表模块经 BLLManager.AccountManager 使用登录服务，取权限后放入报告界面，并把各账户交给它
+        /// </summary>
+        private void LoadReport(List<ResGetAccList> aAccounts)
+        {
+            try
+            {
+                Report.Bll.BLLManager.AccountManager.D_GetAccountList = AccountManager.GetAccountList;
+                Report.Bll.BLLManager.AccountManager.CheckClientLoginStatus = AccountManager.CheckClientLoginStatus;
+                Report.Bll.BCommons.BGlobalConfig.RefreshPermission();
+                MainManager.D_SelectAccount = SelectAccount;
+                TabItem_Report.Content = new ReportListManage();
+                foreach (ResGetAccList lAccount in aAccounts)
+                {
+                    MainManager.OnAccountListCallback(lAccount);
+                }
+            }
+            catch (Exception ex)
+            {
+                PLogger.Print.Error("加载报告", ex);
+            }
+        }
+
+        /// <summary>
+        /// 报告界面要求选中的账户
+        /// </summary>
+        private void SelectAccount(long aAccountId)
+        {
+            ListBox_Accounts.SelectedItem = ((List<ResGetAccList>)ListBox_Accounts.ItemsSource).Find(a => a.AccID == aAccountId);
         }
 
         #endregion

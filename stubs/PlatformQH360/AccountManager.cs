@@ -1,7 +1,8 @@
 // Stand-in for the host's sign-in / account service (Pro.PlatformQH360). An account that the ad
 // platform's API stand-in (Pro.QH360API.ApiStore) holds with an access token is signed in; any
 // other is not. The account list is the accounts that store holds. The report permission service
-// grants nothing: GetReportPermission answers null unless a test sets ReportPermission. No network.
+// grants nothing: GetReportPermission answers a permission whose report details allow nothing,
+// unless a test sets ReportPermission. No network.
 using System.Collections.Generic;
 using System.Linq;
 using Jwsem.MainSDK.Models;
@@ -43,13 +44,13 @@ namespace Pro.PlatformQH360
         }
 
         /// <summary>
-        /// The report permission the host grants; none (null) unless a test sets it.
+        /// The report permission a test has set; unset, GetReportPermission grants nothing.
         /// </summary>
         public static DetailPermission ReportPermission { get; set; }
 
         public static DetailPermission GetReportPermission()
         {
-            return ReportPermission;
+            return ReportPermission ?? new DetailPermission { Details = new DetailPermission.PermissionQH360Report { ISB = false, IsAccRpt = false } };
         }
 
         /// <summary>
