@@ -632,7 +632,7 @@ namespace Report.MainReport.View
                 // returns null. The Load methods treat a null filter as "do nothing".
                 return new ReportFileFilter()
                 {
-                    AccountId = selectedAccount.VAccountID,
+                    AccountId = cbSelAccount.VAccountID,
                     DeviceType = (DeviceType)(int)cbDeviceType.SelectedValue,
                     StartDate = dp_ReportDateRange.SelectedStartDate,
                     EndDate = dp_ReportDateRange.SelectedEndDate,
