@@ -205,8 +205,9 @@ namespace Editor.BLL.Online.Download.DownloadQuality
                                     return;
                                 }
                                 // Groups run in parallel and share the update commands and progress totals, so
-                                // one page is written and counted at a time.
+                                // one page is written, counted and reported at a time.
                                 lock (this.mMainConn)
+                                {
                                 // A successful call with no payload still moves to the next page,
                                 // so the loop cannot spin on the same page.
                                 if (tGetInfoByConditionType != null)
@@ -430,6 +431,7 @@ namespace Editor.BLL.Online.Download.DownloadQuality
                                     // totals grow as campaigns are reached, the ratio can drop
                                     // between calls.
                                     mCallback(this.mPlanDownloadData, this.mPlanAllData);
+                                }
                                 }
                             }
                         }
