@@ -530,9 +530,9 @@ namespace Report.MainReport.Command
                 // written.
                 using (FileStream _FileStream = new FileStream(FilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
                 {
-                    // Encoding.Default writes in the machine's ANSI code page with no byte order
-                    // mark.
-                    using (StreamWriter _StreamWriter = new StreamWriter(_FileStream, Encoding.Default))
+                    // Encoding.GetEncoding(0), with the code-page provider registered at the client's
+                    // start, writes in the machine's ANSI code page with no byte order mark.
+                    using (StreamWriter _StreamWriter = new StreamWriter(_FileStream, Encoding.GetEncoding(0)))
                     {
                         using (var _CsvWriter = new CsvHelper.CsvWriter(_StreamWriter))
                         {
@@ -634,7 +634,7 @@ namespace Report.MainReport.Command
             {
                 using (FileStream _FileStream = new FileStream(FilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
                 {
-                    using (StreamWriter _StreamWriter = new StreamWriter(_FileStream, Encoding.Default))
+                    using (StreamWriter _StreamWriter = new StreamWriter(_FileStream, Encoding.GetEncoding(0)))
                     {
                         using (var _CsvWriter = new CsvHelper.CsvWriter(_StreamWriter))
                         {
@@ -718,7 +718,7 @@ namespace Report.MainReport.Command
             {
                 using (FileStream _FileStream = new FileStream(FilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
                 {
-                    using (StreamWriter _StreamWriter = new StreamWriter(_FileStream, Encoding.Default))
+                    using (StreamWriter _StreamWriter = new StreamWriter(_FileStream, Encoding.GetEncoding(0)))
                     {
                         using (var _CsvWriter = new CsvHelper.CsvWriter(_StreamWriter))
                         {
@@ -799,7 +799,7 @@ namespace Report.MainReport.Command
             {
                 using (FileStream _FileStream = new FileStream(FilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
                 {
-                    using (StreamWriter _StreamWriter = new StreamWriter(_FileStream, Encoding.Default))
+                    using (StreamWriter _StreamWriter = new StreamWriter(_FileStream, Encoding.GetEncoding(0)))
                     {
                         using (var _CsvWriter = new CsvHelper.CsvWriter(_StreamWriter))
                         {
@@ -879,7 +879,7 @@ namespace Report.MainReport.Command
             {
                 using (FileStream _FileStream = new FileStream(FilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
                 {
-                    using (StreamWriter _StreamWriter = new StreamWriter(_FileStream, Encoding.Default))
+                    using (StreamWriter _StreamWriter = new StreamWriter(_FileStream, Encoding.GetEncoding(0)))
                     {
                         using (var _CsvWriter = new CsvHelper.CsvWriter(_StreamWriter))
                         {
@@ -959,7 +959,7 @@ namespace Report.MainReport.Command
             {
                 using (FileStream _FileStream = new FileStream(FilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
                 {
-                    using (StreamWriter _StreamWriter = new StreamWriter(_FileStream, Encoding.Default))
+                    using (StreamWriter _StreamWriter = new StreamWriter(_FileStream, Encoding.GetEncoding(0)))
                     {
                         using (var _CsvWriter = new CsvHelper.CsvWriter(_StreamWriter))
                         {
@@ -1041,7 +1041,7 @@ namespace Report.MainReport.Command
             {
                 using (FileStream _FileStream = new FileStream(FilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
                 {
-                    using (StreamWriter _StreamWriter = new StreamWriter(_FileStream, Encoding.Default))
+                    using (StreamWriter _StreamWriter = new StreamWriter(_FileStream, Encoding.GetEncoding(0)))
                     {
                         using (var _CsvWriter = new CsvHelper.CsvWriter(_StreamWriter))
                         {
@@ -1120,7 +1120,7 @@ namespace Report.MainReport.Command
             {
                 using (FileStream _FileStream = new FileStream(FilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
                 {
-                    using (StreamWriter _StreamWriter = new StreamWriter(_FileStream, Encoding.Default))
+                    using (StreamWriter _StreamWriter = new StreamWriter(_FileStream, Encoding.GetEncoding(0)))
                     {
                         using (var _CsvWriter = new CsvHelper.CsvWriter(_StreamWriter))
                         {
@@ -1199,7 +1199,7 @@ namespace Report.MainReport.Command
             {
                 using (FileStream _FileStream = new FileStream(FilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
                 {
-                    using (StreamWriter _StreamWriter = new StreamWriter(_FileStream, Encoding.Default))
+                    using (StreamWriter _StreamWriter = new StreamWriter(_FileStream, Encoding.GetEncoding(0)))
                     {
                         using (var _CsvWriter = new CsvHelper.CsvWriter(_StreamWriter))
                         {
@@ -1281,7 +1281,7 @@ namespace Report.MainReport.Command
             {
                 using (FileStream _FileStream = new FileStream(FilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
                 {
-                    using (StreamWriter _StreamWriter = new StreamWriter(_FileStream, Encoding.Default))
+                    using (StreamWriter _StreamWriter = new StreamWriter(_FileStream, Encoding.GetEncoding(0)))
                     {
                         using (var _CsvWriter = new CsvHelper.CsvWriter(_StreamWriter))
                         {
@@ -1370,7 +1370,7 @@ namespace Report.MainReport.Command
             {
                 using (FileStream _FileStream = new FileStream(FilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
                 {
-                    using (StreamWriter _StreamWriter = new StreamWriter(_FileStream, Encoding.Default))
+                    using (StreamWriter _StreamWriter = new StreamWriter(_FileStream, Encoding.GetEncoding(0)))
                     {
                         using (var _CsvWriter = new CsvHelper.CsvWriter(_StreamWriter))
                         {
@@ -1846,7 +1846,7 @@ namespace Report.MainReport.Command
             {
                 using (FileStream _FileStream = new FileStream(FilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
                 {
-                    using (StreamWriter _StreamWriter = new StreamWriter(_FileStream, Encoding.Default))
+                    using (StreamWriter _StreamWriter = new StreamWriter(_FileStream, Encoding.GetEncoding(0)))
                     {
                         using (var _CsvWriter = new CsvHelper.CsvWriter(_StreamWriter))
                         {

@@ -85,7 +85,7 @@ namespace Editor.Application.Operate.Advanced
                 {
                     // Limit is in bytes of the system default code page, not characters, so wide
                     // characters count as more than one.
-                    if (Encoding.Default.GetByteCount(tag) > 40)
+                    if (Encoding.GetEncoding(0).GetByteCount(tag) > 40)
                     {
                         MessageDialog.Show("标签长度不能超过40个字符，请检查您的标签");
                         return;

@@ -97,7 +97,7 @@ namespace Editor.Application.Operate.Advanced
                     {
                         // Byte count in the default code page after trimming, but the untrimmed
                         // text is what gets stored.
-                        if (Encoding.Default.GetByteCount(_Name.Trim()) > 20)
+                        if (Encoding.GetEncoding(0).GetByteCount(_Name.Trim()) > 20)
                         {
                             if (!_TipList.Contains(_UUID))
                             {
@@ -138,7 +138,7 @@ namespace Editor.Application.Operate.Advanced
                     MTabs _Tab = _Tabs.Find(a => a.UUID == _UUID);
                     if (!_Name.Equals(_Tab.TabsName))
                     {
-                        if (Encoding.Default.GetByteCount(_Name.Trim()) > 20)
+                        if (Encoding.GetEncoding(0).GetByteCount(_Name.Trim()) > 20)
                         {
                             if (!_TipList.Contains(_UUID))
                             {
