@@ -15,5 +15,12 @@ namespace Report.ExControls.Controls
             Focusable = false;
             SetBinding(IsCheckedProperty, new Binding("ProSelected") { Mode = BindingMode.OneWay });
         }
+
+        /// <summary>
+        /// 不自行切换：列表改变 ProSelected 后，绑定把新状态显示出来
+        /// </summary>
+        protected override void OnToggle()
+        {
+        }
     }
 }

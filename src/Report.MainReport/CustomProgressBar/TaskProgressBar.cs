@@ -68,7 +68,7 @@ namespace Report.MainReport.CustomProgressBar
             });
             lThread.IsBackground = true;
             Loaded += (s, e) => lThread.Start();
-            return ShowDialog();
+            return base.ShowDialog();
         }
 
         #region 任务事件

@@ -147,22 +147,16 @@ namespace Report.MainReport.Command
                 var getBanner = (bool)param[1];
                 var getBody = (bool)param[2];
 
-                // Banner and body run at the same time on the same TaskCommand. Parallel.Invoke
-                // returns only after both finish, and an exception in either surfaces as one
-                // AggregateException caught below.
-                Parallel.Invoke(() =>
+                // The body runs first and replaces the report rows; the banner then reads its
+                // totals from them. An exception in either is caught below.
+                if (getBody)
                 {
-                    if (getBanner)
-                    {
-                        DownLoadOnlineBanner(comm, reportFileFilter);
-                    }
-                },()=> 
+                    DownLoadOnlineBody(comm, reportFileFilter);
+                }
+                if (getBanner)
                 {
-                    if (getBody)
-                    {
-                        DownLoadOnlineBody(comm, reportFileFilter);
-                    }
-                });
+                    DownLoadOnlineBanner(comm, reportFileFilter);
+                }
             }
             catch (Exception ex)
             {

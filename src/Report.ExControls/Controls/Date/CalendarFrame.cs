@@ -15,6 +15,7 @@ namespace Report.ExControls.Controls.Date
         private readonly DatePicker mStart = new DatePicker { Width = 110 };
         private readonly DatePicker mEnd = new DatePicker { Width = 110 };
         private bool mChanging;
+        private bool mStartSet;
 
         /// <summary>
         /// 选择的日期范围改变
@@ -40,10 +41,14 @@ namespace Report.ExControls.Controls.Date
 
         #region 属性
 
+        /// <summary>
+        /// 开始日期。未选时：由代码设过开始日期的范围（概览、基础报告、账户汇总、生成报告）为今天，
+        /// 其余（报告管理的查询）为 default(DateTime)，即不限开始
+        /// </summary>
         public DateTime SelectedStartDate
         {
-            get { return mStart.SelectedDate ?? DateTime.Today; }
-            set { mStart.SelectedDate = value.Date; }
+            get { return mStart.SelectedDate ?? (mStartSet ? DateTime.Today : default(DateTime)); }
+            set { mStart.SelectedDate = value.Date; mStartSet = true; }
         }
 
         public DateTime SelectedEndDate
