@@ -134,6 +134,30 @@ namespace Report.Tests
         }
 
         [Fact]
+        public void QuerywordExport_ByDay_SumsTheWholeRange()
+        {
+            long lAcc = Downloaded();
+            BaseReportFileFilter lFilter = new BaseReportFileFilter { AccountId = lAcc, StartDate = mDay.AddDays(-1), EndDate = mDay, DeviceType = DeviceType.All, IsSingleDay = true };
+            List<MSingleQueryword> lRows = new List<MSingleQueryword>();
+            using (DbConnection lConn = BLLFactory.DBManager.DbCon.GetConn(TestEnv.Key(lAcc)))
+            {
+                BSingleQueryword.GetDataReader(BLLFactory.SingleQueryword.GetSelectSingleCommand(lConn, lFilter, new List<long> { 5 }, null, null, null, DataGridConfig.SingleQueryword.GridShowColumns.ToArray()), lReader =>
+                {
+                    while (lReader.Read())
+                    {
+                        MSingleQueryword lRow = new MSingleQueryword();
+                        BSingleQueryword.ReaderToModel(lReader, lRow, null);
+                        lRows.Add(lRow);
+                    }
+                });
+            }
+            // 导出给每行写整个范围的标签，所以两天汇总为一行
+            MSingleQueryword lTerm = Assert.Single(lRows);
+            Assert.Equal(20, lTerm.Views);
+            Assert.Equal(8, lTerm.Cost);
+        }
+
+        [Fact]
         public void AccountExport_DatesForm_SingleDayAndWholeRange()
         {
             long lAcc = Downloaded();
@@ -248,6 +272,24 @@ namespace Report.Tests
             Assert.Contains("120.00", Texts(lPath, aType));
             Assert.Contains("plan two", Texts(lPath, aType));
             Assert.Contains("term", Texts(lPath, aType));
+            if (aType == FileExtension.ppt)
+            {
+                // 列表按行的扩展名打开、定位、删除文件
+                Assert.EndsWith(".pptx", lPath);
+                Assert.Equal("pptx", BReportFile.GetByIndex(TestEnv.Key(lAcc, EDBType.R_ReportFile), ((TaskMate)lComm.Params[1]).TaskUuid).FileExtension);
+            }
+            if (aType == FileExtension.pdf)
+            {
+                // 同一行的每格从前一格的文字之后开始：半角字符宽半个字号，其余一个字号
+                List<(double Size, double X, double Y, string Text)> lCells = PdfCells(lPath);
+                for (int i = 1; i < lCells.Count; i++)
+                {
+                    if (lCells[i].Y == lCells[i - 1].Y)
+                    {
+                        Assert.True(lCells[i].X >= lCells[i - 1].X + lCells[i - 1].Text.Sum(c => c < 128 ? 0.5 : 1) * lCells[i - 1].Size, lCells[i - 1].Text + " / " + lCells[i].Text);
+                    }
+                }
+            }
         }
 
         [Fact]
@@ -282,10 +324,20 @@ namespace Report.Tests
                         return lDoc.PresentationPart.SlideParts.SelectMany(p => p.Slide.Descendants<DocumentFormat.OpenXml.Drawing.Text>()).Select(t => t.Text).ToList();
                     }
                 default:
-                    PdfDocument lPdf = PdfReader.Open(aPath, PdfDocumentOpenMode.Import);
-                    string lContent = string.Concat(lPdf.Pages.Cast<PdfPage>().SelectMany(p => p.Contents.Elements.Select(e => Encoding.Latin1.GetString(((PdfDictionary)((PdfSharp.Pdf.Advanced.PdfReference)e).Value).Stream.UnfilteredValue))));
-                    return System.Text.RegularExpressions.Regex.Matches(lContent, @"<([0-9A-F]*)> Tj").Select(m => Encoding.BigEndianUnicode.GetString(Convert.FromHexString(m.Groups[1].Value))).ToList();
+                    return PdfCells(aPath).Select(c => c.Text).ToList();
             }
+        }
+
+        /// <summary>
+        /// PDF 各页写出的文字：字号、位置与文字，按写出的顺序
+        /// </summary>
+        private static List<(double Size, double X, double Y, string Text)> PdfCells(string aPath)
+        {
+            PdfDocument lPdf = PdfReader.Open(aPath, PdfDocumentOpenMode.Import);
+            string lContent = string.Concat(lPdf.Pages.Cast<PdfPage>().SelectMany(p => p.Contents.Elements.Select(e => Encoding.Latin1.GetString(((PdfDictionary)((PdfSharp.Pdf.Advanced.PdfReference)e).Value).Stream.UnfilteredValue))));
+            return System.Text.RegularExpressions.Regex.Matches(lContent, @"([\d.]+) Tf ([\d.]+) ([\d.]+) Td <([0-9A-F]*)> Tj")
+                .Select(m => (double.Parse(m.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture), double.Parse(m.Groups[2].Value, System.Globalization.CultureInfo.InvariantCulture),
+                    double.Parse(m.Groups[3].Value, System.Globalization.CultureInfo.InvariantCulture), Encoding.BigEndianUnicode.GetString(Convert.FromHexString(m.Groups[4].Value)))).ToList();
         }
 
         #endregion

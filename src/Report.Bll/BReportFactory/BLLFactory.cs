@@ -95,7 +95,8 @@ namespace Report.Bll.BReportFactory
 
         public DbCommand GetSelectSingleCommand(DbConnection aConn, BaseReportFileFilter aFilter, List<long> aIDs, List<SqlWhere> aWheres, string aOrderBy, int? aLimit, string[] aColumns)
         {
-            return GetSelect(aConn, aFilter.StartDate, aFilter.EndDate, aFilter.DeviceType, aIDs, aFilter.IsSingleDay, aWheres, aOrderBy, aLimit, aColumns);
+            // 搜索词报表不分天：不论 IsSingleDay，总按整个范围汇总（面板与导出相同）
+            return GetSelect(aConn, aFilter.StartDate, aFilter.EndDate, aFilter.DeviceType, aIDs, aFilter.IsSingleDay && typeof(T) != typeof(MSingleQueryword), aWheres, aOrderBy, aLimit, aColumns);
         }
 
         public DbCommand GetSelectSingleCommand(DbConnection aConn, DateTime aStart, DateTime aEnd, DeviceType aDevice, List<long> aIDs, List<SqlWhere> aWheres, string aOrderBy, int? aLimit, string[] aColumns)

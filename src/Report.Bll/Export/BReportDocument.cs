@@ -48,7 +48,7 @@ namespace Report.Bll.Export
             {
                 FileUuid = aMate.TaskUuid,
                 FileName = aFileName,
-                FileExtension = aType.ToString(),
+                FileExtension = Extension(aType),
                 FileStatus = 1,
                 Remark = "报告生成中",
                 AccountID = aFilter.AccountId,
@@ -67,7 +67,15 @@ namespace Report.Bll.Export
         /// </summary>
         public static string GetFilePath(string aFileUuid, FileExtension aType)
         {
-            return Path.Combine(BGlobalConfig.ReportFileFolder, aFileUuid + "." + aType);
+            return Path.Combine(BGlobalConfig.ReportFileFolder, aFileUuid + "." + Extension(aType));
+        }
+
+        /// <summary>
+        /// 文件的扩展名：PPT 类型写的是 Open XML 演示文稿，故为 pptx
+        /// </summary>
+        private static string Extension(FileExtension aType)
+        {
+            return aType == FileExtension.ppt ? "pptx" : aType.ToString();
         }
 
         #endregion
