@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 using Editor.Application.Command;
 using Editor.Application.Operate.Advanced;
 using Editor.BLL.EditorDB;
@@ -27,6 +29,10 @@ namespace Editor.Application
         public MainWindow()
         {
             InitializeComponent();
+            foreach (EOnlineStatus lStatus in Enum.GetValues(typeof(EOnlineStatus)))
+            {
+                EnumFilter_OnlineStatus.EnumSource.Add(new FilterItem { Tab = (int)lStatus, Value = lStatus, Text = lStatus.ToString() });
+            }
             List<ResGetAccList> lAccounts = AccountManager.GetAccountList();
             ListBox_Accounts.ItemsSource = lAccounts;
             LoadReport(lAccounts);
@@ -55,12 +61,27 @@ namespace Editor.Application
         }
 
         /// <summary>
-        /// TAB 筛选在加载时读取账户的 TAB，所以换账户或改名后放入新的一个
+        /// TAB 筛选在加载时读取账户的 TAB，所以换账户或改名后放入新的一个。
+        /// 它每次 Loaded 都再加一遍 TAB（切换页签回到编辑器即再次 Loaded），只留第一次加载的项，勾选不丢
         /// </summary>
         private void ShowTabsFilter()
         {
             TabsFilter.mKey = mKey;
-            Border_TabsFilter.Child = new TabsFilter();
+            TabsFilter lFilter = new TabsFilter();
+            int lCount = -1;
+            lFilter.Loaded += (s, e) =>
+            {
+                if (lCount < 0)
+                {
+                    lCount = lFilter.TabsSource.Count;
+                }
+                while (lFilter.TabsSource.Count > lCount)
+                {
+                    lFilter.TabsSource.RemoveAt(lCount);
+                }
+            };
+            lFilter.AddHandler(ButtonBase.ClickEvent, new RoutedEventHandler(Filter_Sure_Click));
+            Border_TabsFilter.Child = lFilter;
         }
 
         private void LoadImages()
@@ -110,6 +131,30 @@ namespace Editor.Application
         private void Button_Download_Click(object sender, RoutedEventArgs e)
         {
             DownloadCommand.ShowDownloadSelect(mKey, this);
+        }
+
+        /// <summary>
+        /// 筛选条的宿主：点某个筛选的“确定”时，用该筛选自己的方法取出选择，显示在一行中
+        /// </summary>
+        private void Filter_Sure_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                FrameworkElement lButton = e.OriginalSource as FrameworkElement;
+                if (lButton == null || lButton.Name != "Button_Sure")
+                {
+                    return;
+                }
+                List<FilterItem> lItems = sender is DateFilter ? ((DateFilter)sender).GetFilterDate()
+                    : sender is DigitFilter ? ((DigitFilter)sender).GetFilterDouble()
+                    : sender is EnumFilter ? ((EnumFilter)sender).GetSelectedList()
+                    : ((TabsFilter)sender).GetSelectedList();
+                TextBlock_FilterChoice.Text = sender.GetType().Name + "：" + string.Join("，", lItems.Select(i => i == null ? "-" : string.IsNullOrEmpty(i.Text) ? Convert.ToString(i.Value) : i.Text));
+            }
+            catch (Exception ex)
+            {
+                PLogger.Print.Error("读取筛选条件", ex);
+            }
         }
 
         private void Button_TabNames_Click(object sender, RoutedEventArgs e)

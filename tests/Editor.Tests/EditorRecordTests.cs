@@ -128,20 +128,18 @@ namespace Editor.Tests
         }
 
         [Fact]
-        public void TabsAreListedRenamedAndListedAgain()
+        public void NewDatabaseListsSevenTabSlots_RenamedAndListedAgain()
         {
             DBKey lKey = TestDB.NewKey();
-            using (SQLiteConnection lConn = DBConnect.Open(lKey))
-            {
-                Execute(lConn, "INSERT INTO JW_Tabs(UUID, TabsName) VALUES (1, @p0), (2, @p1)", "red", "blue");
-            }
             List<MTabs> lTabs = TabsFactory.GetAllTabs(lKey);
-            Assert.Equal(new[] { "red", "blue" }, lTabs.Select(t => t.TabsName));
+            Assert.Equal(new long[] { 1, 2, 3, 4, 5, 6, 7 }, lTabs.Select(t => t.UUID));
+            Assert.All(lTabs, t => Assert.Equal(string.Empty, t.TabsName));
 
             lTabs[1].TabsName = "green";
             BTabs.Update(lKey, new List<MTabs> { lTabs[1] });
 
-            Assert.Equal(new[] { "red", "green" }, TabsFactory.GetAllTabs(lKey).Select(t => t.TabsName));
+            // 每次打开都执行建表脚本：槽位不再加入，改名保留
+            Assert.Equal(new[] { "", "green", "", "", "", "", "" }, TabsFactory.GetAllTabs(lKey).Select(t => t.TabsName));
         }
 
         [Fact]

@@ -524,11 +524,14 @@ CREATE TABLE IF NOT EXISTS JW_Sublink (
     GroupUUID
 );
 
--- 关键词标签
+-- 关键词标签：新库带七个 TAB 槽位（UUID 1–7，名称为空），只在表为空时加入一次
 CREATE TABLE IF NOT EXISTS JW_Tabs (
     UUID INTEGER PRIMARY KEY,
     TabsName
 );
+INSERT INTO JW_Tabs (UUID, TabsName)
+    SELECT column1, '' FROM (VALUES (1), (2), (3), (4), (5), (6), (7))
+    WHERE NOT EXISTS (SELECT 1 FROM JW_Tabs);
 
 -- 图片：TagWord 为标签的 JSON 字符串列表
 CREATE TABLE IF NOT EXISTS JW_Image (
