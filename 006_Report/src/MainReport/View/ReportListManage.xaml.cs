@@ -313,6 +313,8 @@ namespace Report.MainReport.View
         /// <param name="e"></param>
         private void cbDeviceType_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            // Searches again as a date change does.
+            dp_Manage_SelectedDateChanged(sender, e);
         }
         /// <summary>
         /// 报告列表报告类型改变
@@ -321,6 +323,8 @@ namespace Report.MainReport.View
         /// <param name="e"></param>
         private void cbReportType_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            // Searches again as a date change does.
+            dp_Manage_SelectedDateChanged(sender, e);
         }
         /// <summary>
         /// 打开计划菜单
@@ -1322,8 +1326,31 @@ namespace Report.MainReport.View
             }
         }
         #endregion
+        /// <summary>
+        /// 从列表中移除报告（报告记录和文件保留，下次查询仍会列出）
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
         private void RemoveFileNameList_Btn(object sender, RoutedEventArgs e)
         {
+            try
+            {
+                Button removeFile_Btn = sender as Button;
+                // The tag is the row's FileUuid. A tag that matches no row removes nothing.
+                if (removeFile_Btn.Tag == null)
+                {
+                    return;
+                }
+                VReportFileNew report = this.reportList.FirstOrDefault(a => a.FileUuid == removeFile_Btn.Tag.ToString());
+                if (report != null)
+                {
+                    this.reportList.Remove(report);
+                }
+            }
+            catch (Exception ex)
+            {
+                ReportLog.Report.Print.Error("移除报告异常" + ex);
+            }
         }
         private void ok_Click(object sender, RoutedEventArgs e)
         {
