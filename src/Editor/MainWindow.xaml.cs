@@ -61,25 +61,12 @@ namespace Editor.Application
         }
 
         /// <summary>
-        /// TAB 筛选在加载时读取账户的 TAB，所以换账户或改名后放入新的一个。
-        /// 它每次 Loaded 都再加一遍 TAB（切换页签回到编辑器即再次 Loaded），只留第一次加载的项，勾选不丢
+        /// TAB 筛选在第一次加载时读取账户的 TAB，所以换账户或改名后放入新的一个
         /// </summary>
         private void ShowTabsFilter()
         {
             TabsFilter.mKey = mKey;
             TabsFilter lFilter = new TabsFilter();
-            int lCount = -1;
-            lFilter.Loaded += (s, e) =>
-            {
-                if (lCount < 0)
-                {
-                    lCount = lFilter.TabsSource.Count;
-                }
-                while (lFilter.TabsSource.Count > lCount)
-                {
-                    lFilter.TabsSource.RemoveAt(lCount);
-                }
-            };
             lFilter.AddHandler(ButtonBase.ClickEvent, new RoutedEventHandler(Filter_Sure_Click));
             Border_TabsFilter.Child = lFilter;
         }

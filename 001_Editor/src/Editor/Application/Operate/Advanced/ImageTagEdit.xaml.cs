@@ -106,8 +106,8 @@ namespace Editor.Application.Operate.Advanced
         {
             try
             {
-                // Edits made before the window is loaded, including the worker's initial fill, do
-                // not rebuild the list, which stays empty until the user types.
+                // Edits made before the window is loaded do not rebuild the list; the worker's
+                // initial fill sets it from the stored tags itself.
                 if (this.IsLoaded)
                 {
                     var lineFragments = TextEditor_ImageTags.TextArea.Document.Lines;
@@ -159,9 +159,10 @@ namespace Editor.Application.Operate.Advanced
                 InvokeHelper.Invoke(this, () =>
                 {
                     TextEditor_ImageTags.Text = _image.VTagWords;
-                    // Throws if tags is null; the catch logs it and the completion handler still
-                    // re-enables the controls.
-                    Record_Tags.SelectedCountTextStr = tags.Count.ToString();
+                    // The stored tags are the list Sure checks until the user edits; no stored
+                    // tags give an empty list.
+                    _tempList = tags ?? new List<string>();
+                    Record_Tags.SelectedCountTextStr = _tempList.Count.ToString();
                 }, DispatcherPriority.Normal);
             }
             catch (Exception ex)

@@ -61,8 +61,8 @@ namespace Editor.Application.Operate.Advanced
             catch (Exception ex)
             {
                 PLogger.Print.Error("修改TAB名称异常", ex);
-                // Closes even after a failed save, keeping mChangedTabs as it was.
-                this.Close();
+                // A failed save keeps the window open and says so; cancel then clears mChangedTabs.
+                MessageDialog.Show("修改TAB名称失败");
             }
         }
 
@@ -95,8 +95,8 @@ namespace Editor.Application.Operate.Advanced
                     // Throws if no tab has that UUID; the catch only logs it.
                     if (!_Name.Equals(_Tab.TabsName))
                     {
-                        // Byte count in the default code page after trimming, but the untrimmed
-                        // text is what gets stored.
+                        // Byte count in the default code page after trimming; the trimmed text is
+                        // what gets stored.
                         if (Encoding.GetEncoding(0).GetByteCount(_Name.Trim()) > 20)
                         {
                             if (!_TipList.Contains(_UUID))
@@ -107,13 +107,18 @@ namespace Editor.Application.Operate.Advanced
                         else
                         {
                             // Updates the shared tab object at once, before Save is pressed.
-                            _Tab.TabsName = _Name;
+                            _Tab.TabsName = _Name.Trim();
                             mChangedTabs.Add(_Tab);
                             if (_TipList.Contains(_UUID))
                             {
                                 _TipList.Remove(_UUID);
                             }
                         }
+                    }
+                    else
+                    {
+                        // Back to the stored name, which passed the check: no longer over the limit.
+                        _TipList.Remove(_UUID);
                     }
                 }
             }
@@ -147,13 +152,18 @@ namespace Editor.Application.Operate.Advanced
                         }
                         else
                         {
-                            _Tab.TabsName = _Name;
+                            _Tab.TabsName = _Name.Trim();
                             mChangedTabs.Add(_Tab);
                             if (_TipList.Contains(_UUID))
                             {
                                 _TipList.Remove(_UUID);
                             }
                         }
+                    }
+                    else
+                    {
+                        // Back to the stored name, which passed the check: no longer over the limit.
+                        _TipList.Remove(_UUID);
                     }
                 }
             }

@@ -65,18 +65,9 @@ namespace Pro.ExControls.UserControls.Filter
             }
             else
             {
-                double max = Price_Max.Text.ToDouble();
-                double min = Price_Min.Text.ToDouble();
-                if (max >= min)
-                {
-                    items.Add(new FilterItem() { Value = min, Text = min.ToString() });
-                    items.Add(new FilterItem() { Value = max, Text = max.ToString() });
-                }
-                else
-                {
-                    items.Add(new FilterItem() { Value = max, Text = max.ToString() });
-                    items.Add(new FilterItem() { Value = min, Text = min.ToString() });
-                }
+                // Both boxes empty: no bound at either index.
+                items.Add(null);
+                items.Add(null);
             }
             return items;
         }

@@ -28,6 +28,9 @@ namespace Pro.ExControls.UserControls.Filter
 
         void TabsFilter_Loaded(object sender, RoutedEventArgs e)
         {
+            // Filled on the first Loaded only, so a reload (e.g. a tab switch) keeps the items and
+            // their ticks instead of listing them again.
+            this.Loaded -= TabsFilter_Loaded;
             // With no key or no tags from the factory, seven placeholder items with values 1 to 7
             // and empty text are listed instead.
             if (mKey != null)
@@ -63,8 +66,6 @@ namespace Pro.ExControls.UserControls.Filter
             // placeholder tags.
             mTabsSource.Add(new FilterItem() { Tab = 0, Value = 0, Text = "未指定" });
 
-            // Each Loaded adds to mTabsSource again, so reloading the same instance lists the
-            // items a second time.
             this.ListBox_Tabs.ItemsSource = mTabsSource;
         }
 
