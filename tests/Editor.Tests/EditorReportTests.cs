@@ -93,6 +93,12 @@ namespace Editor.Tests
             new BEditorReport(new TaskCommand(lKey)).Download(DateTime.Today, DateTime.Today, true);
             Assert.Equal(1L, Scalar(lKey, "SELECT count(*) FROM JW_SublinkRpt WHERE ID=21"));
             Assert.Equal(2L, Scalar(lKey, "SELECT count(*) FROM JW_KeywordRpt WHERE ID=21"));
+
+            // 今天不记入下载日志：不强制的下一次下载也重新取今天
+            lToday.date = DateTime.Today;
+            new BEditorReport(new TaskCommand(lKey)).Download(DateTime.Today, DateTime.Today);
+            Assert.Equal(2L, Scalar(lKey, "SELECT count(*) FROM JW_SublinkRpt WHERE ID=21"));
+            Assert.Equal(0L, Scalar(lKey, "SELECT count(*) FROM JW_LogRpt WHERE ReportDate>=date('now','localtime')"));
         }
 
         [Fact]
@@ -103,12 +109,29 @@ namespace Editor.Tests
             AddRows(lKey, DateTime.Today.AddDays(-1), 42, 10, 2, 3);
             new BEditorReport(new TaskCommand(lKey)).Download(DateTime.Today.AddDays(-1), DateTime.Today);
 
-            new BEditorReport(new TaskCommand(lKey)).Download(DateTime.Today.AddDays(-3), DateTime.Today);
+            new BEditorReport(new TaskCommand(lKey)).Download(DateTime.Today.AddDays(-3), DateTime.Today.AddDays(-1));
 
             foreach (string lTable in Tables)
             {
                 Assert.Equal(2L, Scalar(lKey, "SELECT count(*) FROM " + lTable + " WHERE ID=41 AND ReportDate='1900-01-01 00:00:00'"));
             }
+        }
+
+        [Fact]
+        public void PageThatCannotBeStoredRollsTheBatchBackForTheNextRun()
+        {
+            DBKey lKey = NewApiAccount();
+            DateTime lDay = DateTime.Today.AddDays(-3);
+            AddRows(lKey, lDay, 51, 10, 2, 3);
+            Scalar(lKey, "CREATE TRIGGER KeywordFails BEFORE INSERT ON JW_KeywordRpt BEGIN SELECT RAISE(ABORT, 'disk full'); END");
+
+            new BEditorReport(new TaskCommand(lKey)).Download(lDay, lDay);
+            Assert.Equal(0L, Scalar(lKey, "SELECT count(*) FROM JW_IdeaRpt"));
+            Assert.Equal(0L, Scalar(lKey, "SELECT count(*) FROM JW_LogRpt"));
+
+            Scalar(lKey, "DROP TRIGGER KeywordFails");
+            new BEditorReport(new TaskCommand(lKey)).Download(lDay, lDay);
+            Assert.Equal(2L, Scalar(lKey, "SELECT count(*) FROM JW_KeywordRpt"));
         }
 
         [Fact]

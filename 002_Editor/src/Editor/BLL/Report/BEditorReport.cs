@@ -46,12 +46,16 @@ namespace Editor.BLL.Report
         private DBHelper db;
         private int totalstep;
         private int nowstep;
+        /// <summary>
+        /// Set when a page could not be stored; the batch is then rolled back.
+        /// </summary>
+        private bool insertfailed;
 
         /// <summary>
         /// Runs one whole download batch inside a single database transaction on db. First it
         /// deletes today's rows when the batch fetches today again. Then, for each date range, it downloads the five report kinds for
-        /// PC and mobile in parallel and marks every date in the range as fetched. It commits only
-        /// if the command was neither cancelled nor completed meanwhile. Otherwise, or on any
+        /// PC and mobile in parallel and marks every date in the range but today as fetched. It commits
+        /// only if the command was neither cancelled nor completed meanwhile and every page was stored. Otherwise, or on any
         /// exception, it rolls back, so the report rows and the log entries persist together or not
         /// at all.
         /// </summary>
@@ -82,6 +86,7 @@ namespace Editor.BLL.Report
                 // their finally blocks. The "Now" methods do not advance it.
                 totalstep = 10;
                 nowstep = 0;
+                insertfailed = false;
 
                 // Today's rows are stored under the ConstPool.C_SQLCD_SYSDATE marker date. When
                 // this batch fetches today again, they are deleted first so the fresh download
@@ -145,9 +150,10 @@ namespace Editor.BLL.Report
                     #endregion
 
                     #region  ==========更新审计列表==========
-                    // Every date in the range is logged with Status 1 once the downloads return,
-                    // even if a report kind logged an error. GetUpdateRegion will skip those dates
-                    // next time unless forceDownload is set.
+                    // Every date in the range but today is logged with Status 1 once the downloads
+                    // return, even if a report kind logged an error. GetUpdateRegion will skip
+                    // those dates next time unless forceDownload is set. Today's rows stand under
+                    // the marker date, so today stays unlogged and is fetched again next time.
                     List<MLogRpt> v_lst_LogRpt = new List<MLogRpt>();
 
                     // Steps by whole days from the start date to the end date inclusive. For the
@@ -156,6 +162,7 @@ namespace Editor.BLL.Report
                         xnew.Date <= item.Value.Date;
                         xnew = xnew.AddDays(1).Date)
                     {
+                        if (xnew.Date == DateTime.Now.Date) continue;
                         MLogRpt xmodle_LogRpt = new MLogRpt();
                         xmodle_LogRpt.ReportDate = xnew.Date;
                         xmodle_LogRpt.Status = 1;
@@ -169,9 +176,9 @@ namespace Editor.BLL.Report
                     #endregion
                 }
 
-                // A cancel during download leaves partly filled tables, so the whole batch is
-                // discarded rather than committed.
-                if (oComm.IsCancel || oComm.IsComplate)
+                // A cancel during download, or a page that could not be stored, leaves partly
+                // filled tables, so the whole batch is discarded rather than committed.
+                if (oComm.IsCancel || oComm.IsComplate || insertfailed)
                 {
                     db.Rollback();
                 }
@@ -661,7 +668,6 @@ namespace Editor.BLL.Report
             finally
             {
 
-                MyTools.CountIncrement(ref nowstep);
                 oComm.ReportValue(nowstep, totalstep);
             }
         }
@@ -771,7 +777,6 @@ namespace Editor.BLL.Report
             }
             finally
             {
-                MyTools.CountIncrement(ref nowstep);
                 oComm.ReportValue(nowstep, totalstep);
             }
         }
@@ -825,6 +830,7 @@ namespace Editor.BLL.Report
             }
             catch (Exception ex)
             {
+                insertfailed = true;
                 LogServiceFactory.Instance.Print.Error(ex);
             }
 
@@ -1326,6 +1332,7 @@ namespace Editor.BLL.Report
             }
             catch (Exception ex)
             {
+                insertfailed = true;
                 LogServiceFactory.Instance.Print.Error(ex);
             }
 
@@ -1763,6 +1770,7 @@ namespace Editor.BLL.Report
             }
             catch (Exception ex)
             {
+                insertfailed = true;
                 LogServiceFactory.Instance.Print.Error(ex);
             }
 
@@ -2197,6 +2205,7 @@ namespace Editor.BLL.Report
             }
             catch (Exception ex)
             {
+                insertfailed = true;
                 LogServiceFactory.Instance.Print.Error(ex);
             }
 
@@ -2639,6 +2648,7 @@ namespace Editor.BLL.Report
             }
             catch (Exception ex)
             {
+                insertfailed = true;
                 LogServiceFactory.Instance.Print.Error(ex);
             }
 
