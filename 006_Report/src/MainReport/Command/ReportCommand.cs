@@ -84,14 +84,15 @@ namespace Report.MainReport.Command
                 }
                 List<MReportFile> rptFileLst = BReportFile.GetReportFile(aKey, filter);
                 // The callback receives the filter actually used, which may be null. Any exception
-                // skips the callback silently.
+                // is logged and skips the callback.
                 if (SearchCallBack != null)
                 {
                     SearchCallBack.Invoke(rptFileLst, filter);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ReportLog.Report.Print.Error("查询报表文件发生错误" + ex);
             }
         }
 
@@ -412,7 +413,7 @@ namespace Report.MainReport.Command
             try
             {
                 // Indexes follow the ShowDialog call in ExportCommand. A null fileFilter throws at
-                // the switch, and that case is only logged.
+                // the switch, and that case is logged and completes the task as failed.
                 var aKey = param[0] as DBKey;
                 var aTitle = param[1] as List<string>;
                 var filePath = param[2] as string;
@@ -496,6 +497,8 @@ namespace Report.MainReport.Command
             catch (Exception ex)
             {
                 ReportLog.Report.Print.Error("DownLoadBaseReport_WorkEvent下载发生错误" + ex);
+                // Completes the task, so the progress dialog closes.
+                comm.Complate(false, null, R.lang_error);
             }
         }
 
@@ -565,7 +568,7 @@ namespace Report.MainReport.Command
                                     {
                                         // The return leaves only this batch's reader callback.
                                         // Each later batch stops at its first row, and the method
-                                        // still returns true with the rows already written.
+                                        // returns false with the rows already written.
                                         if (taskCommand.IsCancel)
                                         {
                                             return;
@@ -601,8 +604,8 @@ namespace Report.MainReport.Command
                     }
                 }
 
-                // Reached both after a full export and after a mid-row cancel.
-                return true;
+                // Reached both after a full export and after a mid-row cancel, which answers false.
+                return !taskCommand.IsCancel;
             }
             catch (Exception e)
             {
@@ -686,7 +689,7 @@ namespace Report.MainReport.Command
                     }
                 }
 
-                return true;
+                return !taskCommand.IsCancel;
             }
             catch (Exception e)
             {
@@ -768,7 +771,7 @@ namespace Report.MainReport.Command
                     }
                 }
 
-                return true;
+                return !taskCommand.IsCancel;
             }
             catch (Exception e)
             {
@@ -783,7 +786,7 @@ namespace Report.MainReport.Command
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool Excel_SublinkRpt(DBKey aKey, TaskCommand taskCommand, List<string> aTitle, List<long> aIDs, string FilePath, BaseReportFileFilter filter)
         {
-            // Sublink-level export. Cancelling mid-rows still returns true.
+            // Sublink-level export. Cancelling mid-rows returns false.
             int _TaskTotalCount = aIDs.Count;
             int _TaskCurrentCount = 0;
 
@@ -848,7 +851,7 @@ namespace Report.MainReport.Command
                     }
                 }
 
-                return true;
+                return !taskCommand.IsCancel;
             }
             catch (Exception e)
             {
@@ -928,7 +931,7 @@ namespace Report.MainReport.Command
                     }
                 }
 
-                return true;
+                return !taskCommand.IsCancel;
             }
             catch (Exception e)
             {
@@ -1009,7 +1012,7 @@ namespace Report.MainReport.Command
                     }
                 }
 
-                return true;
+                return !taskCommand.IsCancel;
             }
             catch (Exception e)
             {
@@ -1089,7 +1092,7 @@ namespace Report.MainReport.Command
                     }
                 }
 
-                return true;
+                return !taskCommand.IsCancel;
             }
             catch (Exception e)
             {
@@ -1166,7 +1169,7 @@ namespace Report.MainReport.Command
                         }
                     }
                 }
-                return true;
+                return !taskCommand.IsCancel;
             }
 
             catch (Exception ex)
@@ -1250,7 +1253,7 @@ namespace Report.MainReport.Command
                     }
                 }
 
-                return true;
+                return !taskCommand.IsCancel;
             }
             catch (Exception e)
             {
@@ -1339,7 +1342,7 @@ namespace Report.MainReport.Command
                     }
                 }
 
-                return true;
+                return !taskCommand.IsCancel;
             }
             catch (Exception e)
             {
@@ -1421,7 +1424,7 @@ namespace Report.MainReport.Command
 
                 }
 
-                return true;
+                return !taskCommand.IsCancel;
             }
             catch (Exception e)
             {

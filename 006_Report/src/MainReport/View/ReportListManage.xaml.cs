@@ -484,14 +484,13 @@ namespace Report.MainReport.View
         {
             try
             {
-                // Stops at the first id that is not in the list, so ids after it in the same call
-                // are not removed.
+                // An id that is not in the list is skipped; the ids after it are still removed.
                 foreach (long id in accountIds)
                 {
                     MoudleAccountViewModel existItem = accountList.FirstOrDefault(a => a.VAccountID == id);
                     if (existItem == null)
                     {
-                        return;
+                        continue;
                     }
                     // Removal is marshalled to the UI thread because accountList is shown by the
                     // selectors. ClearDeletedSelection is queued after it, so that by the time it
