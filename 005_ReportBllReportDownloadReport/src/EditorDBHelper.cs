@@ -1,11 +1,12 @@
 using System;
 using Editor.BLL.EditorDB;
 using Pro.Common.Helper;
+using Report.Model.Log;
 
 namespace Report.Bll.ReportDownload.Report
 {
     /// <summary>
-    /// Each lookup converts any exception to a null return, so callers must null-check the result;
+    /// Each lookup logs any exception and returns null, so callers must null-check the result;
     /// a null can mean either a failed lookup or whatever the B* call itself returns.
     /// </summary>
     public class EditorDBHelper
@@ -20,12 +21,13 @@ namespace Report.Bll.ReportDownload.Report
             CommonIdeaModel mideaModel = new CommonIdeaModel();
             try
             {
-                // Any exception, including a database or connection error, is swallowed here and
+                // Any exception, including a database or connection error, is logged here and
                 // yields null.
                 return BIdea.GetListByID(accountID, cid);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MyLog.Log.Print.Error("根据ID获取创意错误", ex);
                 return null;
             }
         }
@@ -40,8 +42,9 @@ namespace Report.Bll.ReportDownload.Report
             {
                 return BSublink.GetListByID(accountID, sublinkId);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MyLog.Log.Print.Error("根据ID获取子链接错误", ex);
                 return null;
             }
         }
@@ -56,8 +59,9 @@ namespace Report.Bll.ReportDownload.Report
             {
                 return BGroup.GetModelByID(aAccountID, aGroupID);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MyLog.Log.Print.Error("根据ID获取组错误", ex);
                 return null;
             }
         }
